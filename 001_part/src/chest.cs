@@ -1,0 +1,85 @@
+using System;
+using UnityEngine;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+
+/// <summary>
+/// Chest dialog that hands items to inventory2; number1..3 are only the counts shown.
+/// </summary>
+[Serializable]
+public class chest : MonoBehaviour
+{
+	public float native_width;
+	public float native_height;
+	public UnityEngine.GameObject inventor;
+	public inventory2 st;
+	public int number1;
+	public int number2;
+	public int number3;
+	public int pressed;
+	public chest()
+	{
+		this.native_width = ((float) 1920);
+		this.native_height = ((float) 1080);
+		this.number1 = 1;
+		this.number2 = 1;
+		this.number3 = 5;
+	}
+
+	public virtual void Start()
+	{
+		// inventor must carry inventory2; take buttons write through st.
+		this.st = (inventory2) this.inventor.GetComponent(typeof(inventory2));
+	}
+
+	public virtual void OnTriggerEnter()
+	{
+		this.pressed = this.pressed + 100;
+	}
+
+	public virtual void OnGUI()
+	{
+		float x = ((float) Screen.width) / this.native_width;
+		float y = ((float) Screen.height) / this.native_height;
+		GUI.matrix = Matrix4x4.TRS(new Vector3(((float) 0), ((float) 0), ((float) 0)), Quaternion.identity, new Vector3(x, y, ((float) 1)));
+		if (this.pressed >= 100)
+		{
+			GUI.Box(new Rect((float) ((Screen.width - 800) / 2), (((float) Screen.height) - 700) / 0.8f, (float) 800, (float) 500), "Chest");
+			GUI.Box(new Rect((float) ((Screen.width - 300) / 2), (((float) Screen.height) - 450) / 0.8f, (float) 100, (float) 150), "Item");
+			GUI.Box(new Rect((float) ((Screen.width - 100) / 2), (((float) Screen.height) - 450) / 0.8f, (float) 100, (float) 150), "Item");
+			GUI.Box(new Rect((float) ((Screen.width + 100) / 2), (((float) Screen.height) - 450) / 0.8f, (float) 100, (float) 150), "Item");
+			GUI.Label(new Rect((float) 825, (float) 600, (float) 2500, (float) 1000), RuntimeServices.op_Addition("sword : ", (object) this.number1));
+			GUI.Label(new Rect((float) 925, (float) 600, (float) 2500, (float) 1000), RuntimeServices.op_Addition("coal : ", (object) this.number2));
+			GUI.Label(new Rect((float) 1025, (float) 600, (float) 2500, (float) 1000), RuntimeServices.op_Addition("crystal : ", (object) this.number3));
+			// Take buttons add fixed amounts rather than number1..3, so pressing again after the
+			// count shows 0 still adds items.
+			if (GUI.Button(new Rect((float) ((Screen.width + 100) / 2), (float) (((Screen.height + 3800) / 10) + 200), (float) 100, (float) 40), "take"))
+			{
+				this.st.amount3 = this.st.amount3 + 5;
+				this.number3 = 0;
+			}
+
+			if (GUI.Button(new Rect((float) ((Screen.width - 100) / 2), (float) (((Screen.height + 3800) / 10) + 200), (float) 100, (float) 40), "take"))
+			{
+				this.st.amount2 = this.st.amount2 + 1;
+				this.number2 = 0;
+			}
+
+			if (GUI.Button(new Rect((float) ((Screen.width - 300) / 2), (float) (((Screen.height + 3800) / 10) + 200), (float) 100, (float) 40), "take"))
+			{
+				this.st.amount1 = this.st.amount1 + 1;
+				this.number1 = 0;
+			}
+
+			// Close sits at the same x as the crystal take button but higher up.
+			if (GUI.Button(new Rect((float) ((Screen.width + 100) / 2), (float) (((Screen.height + 300) / 10) + 200), (float) 100, (float) 40), "close"))
+			{
+				this.pressed = this.pressed - 100;
+			}
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

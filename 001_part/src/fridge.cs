@@ -1,0 +1,77 @@
+using System;
+using UnityEngine;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+
+/// <summary>
+/// Fridge dialog that stocks inventory and places the three passengers.
+/// </summary>
+[Serializable]
+public class fridge : MonoBehaviour
+{
+	public float native_width;
+	public float native_height;
+	public UnityEngine.GameObject pass1;
+	public UnityEngine.GameObject pass2;
+	public UnityEngine.GameObject pass3;
+	public UnityEngine.GameObject pass11;
+	public UnityEngine.GameObject pass22;
+	public UnityEngine.GameObject pass33;
+	public UnityEngine.GameObject inventor;
+	public inventory st;
+	public int number1;
+	public int number2;
+	public int number3;
+	public int pressed;
+	public fridge()
+	{
+		this.native_width = ((float) 1920);
+		this.native_height = ((float) 1080);
+		// Display counts only; take adds the constants 100, 100 and 59 regardless.
+		this.number1 = 100;
+		this.number2 = 100;
+		this.number3 = 59;
+	}
+
+	public virtual void Start()
+	{
+		this.st = (inventory) this.inventor.GetComponent(typeof(inventory));
+	}
+
+	public virtual void OnTriggerEnter()
+	{
+		this.pressed = this.pressed + 100;
+	}
+
+	public virtual void OnGUI()
+	{
+		if (this.pressed >= 100)
+		{
+			float x = ((float) Screen.width) / this.native_width;
+			float y = ((float) Screen.height) / this.native_height;
+			GUI.matrix = Matrix4x4.TRS(new Vector3(((float) 0), ((float) 0), ((float) 0)), Quaternion.identity, new Vector3(x, y, ((float) 1)));
+			GUI.Label(new Rect((float) 900, (float) 450, (float) 2500, (float) 1000), "Please bring this food to the 3 passengers in the 1st series in business class. ");
+			GUI.Box(new Rect((float) ((Screen.width - 2000) / 2), (((float) Screen.height) - 700) / 0.8f, (float) 8000, (float) 5000), "Fridge");
+			if (GUI.Button(new Rect((float) ((Screen.width + 100) / 2), (float) (((Screen.height + 3800) / 10) + 200), (float) 300, (float) 150), "take"))
+			{
+				this.st.amount3 = this.st.amount3 + 59;
+				this.number3 = 0;
+				this.st.amount2 = this.st.amount2 + 100;
+				this.number2 = 0;
+				this.st.amount1 = this.st.amount1 + 100;
+				this.number1 = 0;
+				// Closing here means the dialog shows once per trigger entry.
+				this.pressed = this.pressed - 100;
+				// Each passenger is moved to its paired marker, so passN and passNN must be
+				// assigned in pairs.
+				this.pass1.transform.position = this.pass11.transform.position;
+				this.pass2.transform.position = this.pass22.transform.position;
+				this.pass3.transform.position = this.pass33.transform.position;
+			}
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,79 @@
+using System;
+using UnityEngine;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+
+/// <summary>
+/// Passenger dialog that takes cola and meal from inventory and reports to finished.
+/// </summary>
+[Serializable]
+public class passenger : MonoBehaviour
+{
+	public float native_width;
+	public float native_height;
+	public UnityEngine.GameObject inventor;
+	public inventory st;
+	public UnityEngine.GameObject ho;
+	public finished fin;
+	public int took1;
+	public int took2;
+	public int opened;
+	public passenger()
+	{
+		this.native_width = ((float) 1920);
+		this.native_height = ((float) 1080);
+	}
+
+	public virtual void Start()
+	{
+		this.st = (inventory) this.inventor.GetComponent(typeof(inventory));
+		// ho must carry finished; both give buttons increment its finish counter.
+		this.fin = (finished) this.ho.GetComponent(typeof(finished));
+	}
+
+	public virtual void OnTriggerEnter()
+	{
+		this.opened = this.opened + 100;
+	}
+
+	public virtual void OnGUI()
+	{
+		if (this.opened >= 100)
+		{
+			float x = ((float) Screen.width) / this.native_width;
+			float y = ((float) Screen.height) / this.native_height;
+			GUI.matrix = Matrix4x4.TRS(new Vector3(((float) 0), ((float) 0), ((float) 0)), Quaternion.identity, new Vector3(x, y, ((float) 1)));
+			GUI.Label(new Rect((float) 900, (float) 600, (float) 2500, (float) 1000), "Cola and meal please, no bread. ");
+			GUI.Label(new Rect((float) 900, (float) 620, (float) 2500, (float) 1000), string.Empty);
+			GUI.Box(new Rect((float) ((Screen.width - 2000) / 2), (((float) Screen.height) - 700) / 0.8f, (float) 8000, (float) 5000), "Passenger");
+			if (GUI.Button(new Rect((float) ((Screen.width + 100) / 2), (float) (((Screen.height + 300) / 10) + 200), (float) 100, (float) 40), "close"))
+			{
+				this.opened = this.opened - 100;
+			}
+		}
+
+		// Requires 10 cola in stock but removes only 5; took1 prevents giving twice.
+		if (this.took1 <= 0 && this.opened >= 100 && this.st.amount2 >= 10 && GUI.Button(new Rect((float) ((Screen.width + 100) / 2), (float) (((Screen.height + 4000) / 10) + 200), (float) 100, (float) 40), "give cola"))
+		{
+			this.st.amount2 = this.st.amount2 - 5;
+			this.took1 = this.took1 + 100;
+			this.opened = this.opened - 100;
+			// Each gift adds 100 to finish; the reward opens at 300, so gifts from more than one
+			// passenger are needed.
+			this.fin.finish = this.fin.finish + 100;
+		}
+
+		// Requires 10 meals but consumes only 1.
+		if (this.took2 <= 0 && this.opened >= 100 && this.st.amount3 >= 10 && GUI.Button(new Rect((float) ((Screen.width - 100) / 2), (float) (((Screen.height + 4000) / 10) + 200), (float) 100, (float) 40), "give meal"))
+		{
+			this.st.amount3 = this.st.amount3 - 1;
+			this.took2 = this.took2 + 100;
+			this.opened = this.opened - 100;
+			this.fin.finish = this.fin.finish + 100;
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,140 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+/// <summary>
+/// Dialog chain driven by trigger entries; each state flag moves in steps of 100, and a stage shows
+/// while its flag is at least 100.
+/// </summary>
+[Serializable]
+public class quest : MonoBehaviour
+{
+	public float native_width;
+	public float native_height;
+	public string text1;
+	public string text2;
+	public string text3;
+	public string text4;
+	public UnityEngine.GameObject pillowsobject;
+	public UnityEngine.GameObject pillowstoplace;
+	public int pillowscount;
+	public Camera cam1;
+	public Camera camquest;
+	public int ah;
+	public int complete1;
+	public int inprogress1;
+	public int inprogress2;
+	public int inprogress3;
+	public int complete2;
+	public int complete3;
+	public int took1;
+	public int took2;
+	public int took3;
+	public quest()
+	{
+		this.native_width = ((float) 1920);
+		this.native_height = ((float) 1080);
+		this.text1 = "Bring it to the man in the first";
+		this.text2 = "Please make up salon. Do you see these pillows ?";
+		this.text3 = "Thank you dear, compartment is so clear now !";
+		this.text4 = "Hey dear, please check out how is it in a pilot cabin !";
+	}
+
+	/// <summary>
+	/// Each trigger entry adds 100, so entering twice before closing leaves ah at 200 and one close
+	/// or Ok no longer hides the dialog.
+	/// </summary>
+	public virtual void OnTriggerEnter()
+	{
+		this.ah = this.ah + 100;
+	}
+
+	public virtual void OnGUI()
+	{
+		// Scale factors map the 1920x1080 design layout to the real screen; at 1280x720 both are
+		// 0.667.
+		float x = ((float) Screen.width) / this.native_width;
+		float y = ((float) Screen.height) / this.native_height;
+		GUI.matrix = Matrix4x4.TRS(new Vector3(((float) 0), ((float) 0), ((float) 0)), Quaternion.identity, new Vector3(x, y, ((float) 1)));
+		// First stage shows only before the errand is accepted; Ok sets inprogress1, which hides
+		// this stage on later frames.
+		if (this.ah >= 100 && this.complete1 <= 0 && this.inprogress1 <= 0)
+		{
+			GUI.Box(new Rect((float) ((Screen.width - 2000) / 2), (((float) Screen.height) - 700) / 0.8f, (float) 8000, (float) 5000), "quest");
+			if (GUI.Button(new Rect((float) ((Screen.width + 100) / 2), (float) (((Screen.height + 300) / 10) + 200), (float) 100, (float) 40), "close"))
+			{
+				this.ah = this.ah - 100;
+			}
+
+			GUI.Label(new Rect((float) 900, (float) 700, (float) 1000, (float) 1000), this.text1);
+			if (GUI.Button(new Rect((float) ((Screen.width + 100) / 2), (float) (((Screen.height + 500) / 10) + 300), (float) 100, (float) 100), "Ok"))
+			{
+				this.ah = this.ah - 100;
+				this.inprogress1 = this.inprogress1 + 100;
+				this.took1 = this.took1 + 100;
+			}
+		}
+
+		// Second stage needs complete1 set from elsewhere while inprogress1 is still 100 from the
+		// first Ok.
+		if (this.ah >= 100 && this.complete1 >= 100 && this.inprogress1 >= 100)
+		{
+			GUI.Box(new Rect((float) ((Screen.width - 2000) / 2), (((float) Screen.height) - 700) / 0.8f, (float) 8000, (float) 5000), "quest");
+			if (GUI.Button(new Rect((float) ((Screen.width + 100) / 2), (float) (((Screen.height + 300) / 10) + 200), (float) 100, (float) 40), "close"))
+			{
+				this.ah = this.ah - 100;
+			}
+
+			GUI.Label(new Rect((float) 900, (float) 700, (float) 1000, (float) 1000), this.text2);
+			if (GUI.Button(new Rect((float) ((Screen.width + 100) / 2), (float) (((Screen.height + 500) / 10) + 300), (float) 100, (float) 100), "Ok"))
+			{
+				this.ah = this.ah - 100;
+				this.inprogress2 = this.inprogress2 + 100;
+				this.took2 = this.took2 + 100;
+				// Moves the pillows to their target spot so the tidy-up task becomes reachable.
+				this.pillowsobject.transform.position = this.pillowstoplace.transform.position;
+			}
+		}
+
+		// Unlike the other stages this one ignores ah, so it stays up regardless of trigger state
+		// until Ok.
+		if (this.complete2 >= 100)
+		{
+			GUI.Box(new Rect((float) ((Screen.width - 2000) / 2), (((float) Screen.height) - 700) / 0.8f, (float) 8000, (float) 5000), "quest");
+			if (GUI.Button(new Rect((float) ((Screen.width + 100) / 2), (float) (((Screen.height + 300) / 10) + 200), (float) 100, (float) 40), "close"))
+			{
+				this.ah = this.ah - 100;
+			}
+
+			GUI.Label(new Rect((float) 900, (float) 700, (float) 1000, (float) 1000), this.text3);
+			if (GUI.Button(new Rect((float) ((Screen.width + 100) / 2), (float) (((Screen.height + 500) / 10) + 300), (float) 100, (float) 100), "Ok"))
+			{
+				// Subtracting 50 leaves complete2 at exactly 50 when it was 100, which is the only
+				// value the pilot-cabin stage accepts; any other starting value skips that stage.
+				this.complete2 = this.complete2 - 50;
+				this.inprogress1 = this.inprogress1 - 100;
+			}
+		}
+
+		// Equality test, so complete2 must land exactly on 50.
+		if (this.ah >= 100 && this.complete2 == 50)
+		{
+			GUI.Box(new Rect((float) ((Screen.width - 2000) / 2), (((float) Screen.height) - 700) / 0.8f, (float) 8000, (float) 5000), "quest");
+			if (GUI.Button(new Rect((float) ((Screen.width + 100) / 2), (float) (((Screen.height + 300) / 10) + 200), (float) 100, (float) 40), "close"))
+			{
+				this.ah = this.ah - 100;
+			}
+
+			GUI.Label(new Rect((float) 900, (float) 700, (float) 1000, (float) 1000), this.text4);
+			if (GUI.Button(new Rect((float) ((Screen.width + 100) / 2), (float) (((Screen.height + 500) / 10) + 300), (float) 100, (float) 100), "Ok"))
+			{
+				this.inprogress3 = this.inprogress3 + 100;
+				this.ah = this.ah - 100;
+			}
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

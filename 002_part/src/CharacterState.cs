@@ -1,0 +1,14 @@
+using UnityScript.Lang;
+using UnityEngine;
+
+/// <summary>
+/// Character motion states, from idle to jumping.
+/// </summary>
+public enum CharacterState
+{
+    Idle = 0,
+    Walking = 1,
+    Trotting = 2,
+    Running = 3,
+    Jumping = 4,
+}

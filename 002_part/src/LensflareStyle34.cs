@@ -1,0 +1,9 @@
+using UnityScript.Lang;
+using UnityEngine;
+
+public enum LensflareStyle34
+{
+	Ghosting = 0,
+	Anamorphic = 1,
+	Combined = 2,
+}
