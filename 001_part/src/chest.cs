@@ -4,7 +4,7 @@ using Boo.Lang;
 using Boo.Lang.Runtime;
 
 /// <summary>
-/// Chest dialog that hands items to inventory2; number1..3 are only the counts shown.
+/// Chest dialog that hands items to inventory2; number1..3 are the counts still in the chest.
 /// </summary>
 [Serializable]
 public class chest : MonoBehaviour
@@ -51,23 +51,22 @@ public class chest : MonoBehaviour
 			GUI.Label(new Rect((float) 825, (float) 600, (float) 2500, (float) 1000), RuntimeServices.op_Addition("sword : ", (object) this.number1));
 			GUI.Label(new Rect((float) 925, (float) 600, (float) 2500, (float) 1000), RuntimeServices.op_Addition("coal : ", (object) this.number2));
 			GUI.Label(new Rect((float) 1025, (float) 600, (float) 2500, (float) 1000), RuntimeServices.op_Addition("crystal : ", (object) this.number3));
-			// Take buttons add fixed amounts rather than number1..3, so pressing again after the
-			// count shows 0 still adds items.
+			// Each take adds what the chest still shows, then empties that count.
 			if (GUI.Button(new Rect((float) ((Screen.width + 100) / 2), (float) (((Screen.height + 3800) / 10) + 200), (float) 100, (float) 40), "take"))
 			{
-				this.st.amount3 = this.st.amount3 + 5;
+				this.st.amount3 = this.st.amount3 + this.number3;
 				this.number3 = 0;
 			}
 
 			if (GUI.Button(new Rect((float) ((Screen.width - 100) / 2), (float) (((Screen.height + 3800) / 10) + 200), (float) 100, (float) 40), "take"))
 			{
-				this.st.amount2 = this.st.amount2 + 1;
+				this.st.amount2 = this.st.amount2 + this.number2;
 				this.number2 = 0;
 			}
 
 			if (GUI.Button(new Rect((float) ((Screen.width - 300) / 2), (float) (((Screen.height + 3800) / 10) + 200), (float) 100, (float) 40), "take"))
 			{
-				this.st.amount1 = this.st.amount1 + 1;
+				this.st.amount1 = this.st.amount1 + this.number1;
 				this.number1 = 0;
 			}
 

@@ -23,7 +23,7 @@ public class dialogue2 : MonoBehaviour{
 	public GameObject player;
 	public lockcursor st =(lockcursor)null;
 	public quest2 st2 =(quest2)null;
-	public dialogue2(){
+	void Awake(){
 		fn = (pilotcount)pilot.GetComponent(typeof(pilotcount));
 		st = (lockcursor)player.GetComponent(typeof(lockcursor));
 		st2 = (quest2)player.GetComponent(typeof(quest2));

@@ -65,8 +65,7 @@ public void OnGUI (){
 // unentered stays above zero once the conversation finishes, so re-entering the trigger afterwards
 // never shows the opening page again.
 if(entered >= 100 && unentered <=0){
-          // At x 9000 this label falls outside any common screen width.
-          GUI.Label (new Rect (9000,600,2500,1000), "...");     
+          GUI.Label (new Rect (900,600,2500,1000), "...");     
   
      // Dividing by 0.8f makes the top (Screen.height - 700) * 1.25; at 1080 high that is 475.
      GUI.Box (new Rect ( (Screen.width - 800) / 2, (Screen.height - 700) / 0.8f, 800,500), "Dialogue");

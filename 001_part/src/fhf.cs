@@ -6,9 +6,10 @@ public class fhf : MonoBehaviour {
     {
         GUI.Box(new Rect((Screen.width - 300) /2, (Screen.height - 700) /0.8f ,800,500), "quest");
         GUI.Label (new Rect (900,700,1000,1000), "Thank you my dear, compartment is so clean now !" );
-		// The button does nothing; it only sits under the thank-you text.
+		// The button closes the panel by disabling this script.
 		if(GUI.Button(new Rect((Screen.width + 100) /2,(Screen.height - 300) /10 +300, 100, 100 ),"Not at all" ))
 		{
+			enabled = false;
 		}        
     }
 

@@ -90,8 +90,8 @@ public class mec1 : MonoBehaviour {
 						
 				}
 		
-				// Both answers lead to this one follow-up, which closes on ok without giving back
-				// the 100 taken from lockcursor.
+				// Both answers lead to this one follow-up, which closes on ok and gives back the
+				// 100 taken from lockcursor.
 				if (dialogue2 >= 100) 
 				{
 				GUI.Label (new Rect (800,300,2500,1000), "Now go and watch the result you got on your TVset." );
@@ -101,6 +101,7 @@ public class mec1 : MonoBehaviour {
 				if(GUI.Button(new Rect((Screen.width - 500) /2,(Screen.height + 050) /10 +300, 150, 40 ),"ok" ))
 				{
 					dialogue2 = dialogue2 -100;
+					st.able = st.able +100;
 				}
 					
 				}

@@ -26,7 +26,7 @@ public class menu : MonoBehaviour {
 				if (GUI.Button (new Rect (Screen.width / 2 -90, Screen.height / 2 + 100, 180, 40), "Northwind mode")) {
 			Application.LoadLevel (230);			}
 				if (GUI.Button (new Rect (Screen.width / 2 -90, Screen.height / 2 +160, 180, 40), "Coming soon")) {
-					
+					mini +=100;
 				}
 				if (GUI.Button (new Rect (Screen.width / 2 -90, Screen.height / 2 + 220, 180, 40), "Exit")) {
 			Application.Quit ();

@@ -33,13 +33,13 @@ public class pause4 : MonoBehaviour {
 
 			if (GUI.Button(new Rect(Screen.width / 2 -140, Screen.height / 2 -180, 280, 80), "Menu")) 
             {
-                // timeScale is not reset before these loads, so the loaded scene starts frozen
-                // unless it sets time again.
+                Time.timeScale = 1;
                 Application.LoadLevel(0);
 			}
 
 			if (GUI.Button(new Rect(Screen.width / 2 -140, Screen.height / 2 -90, 280, 80), "restart")) 
 			{
+				Time.timeScale = 1;
 				Application.LoadLevel(Application.loadedLevel);
 			}
 

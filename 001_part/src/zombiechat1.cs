@@ -52,8 +52,12 @@ public class zombiechat1 : MonoBehaviour
 	{
 		native_width = 1920f;
 		native_height = 1080f;
-		st = (lockcursor)quadra.GetComponent(typeof(lockcursor));
 		text = "King Zombos";
+	}
+
+	void Awake()
+	{
+		st = (lockcursor)quadra.GetComponent(typeof(lockcursor));
 	}
 
 	/// <summary>

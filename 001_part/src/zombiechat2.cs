@@ -51,8 +51,12 @@ public class zombiechat2 : MonoBehaviour
 	{
 		native_width = 1920f;
 		native_height = 1080f;
-		st = (lockcursor)quadra.GetComponent(typeof(lockcursor));
 		text = "King Zombos";
+	}
+
+	void Awake()
+	{
+		st = (lockcursor)quadra.GetComponent(typeof(lockcursor));
 	}
 
 	/// <summary>

@@ -153,9 +153,7 @@ public class zombiechat3 : MonoBehaviour
         if (dialogue4 >= 100)
         {
             GUI.Label(new Rect(900, 650, 2500, 1000), "Oph ! We hate dwarfs and people ! We are the best ! ");
-            // This label is at y 3670, far below the 1080 native height. It is not seen at the
-            // usual scale.
-            GUI.Label(new Rect(900, 3670, 2500, 1000), "Also, we are going to start a war. Are you with us ?");
+            GUI.Label(new Rect(900, 670, 2500, 1000), "Also, we are going to start a war. Are you with us ?");
             if (GUI.Button(Yes, "yes"))
             {
                 dialogue5 += 100;

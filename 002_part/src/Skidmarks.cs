@@ -23,7 +23,7 @@ public class Skidmarks : MonoBehaviour
 	/// </summary>
 	private int numMarks = 0;
 	private markSection[] skidmarks;
-	private Texture2D texture;
+	public Texture2D texture;
 	private bool updated = false;
 	
 	public virtual void Start ()
