@@ -149,7 +149,7 @@ namespace UnityEngine
             if (depth > 7) return;
             foreach (FieldInfo f in o.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
             {
-                if (f.IsNotSerialized || f.IsInitOnly || f.GetValue(o) != null) continue;
+                if (f.IsDefined(typeof(NonSerializedAttribute)) || f.IsInitOnly || f.GetValue(o) != null) continue;
                 Type t = f.FieldType;
                 if (t == typeof(string)) f.SetValue(o, "");
                 else if (t.IsArray) f.SetValue(o, Array.CreateInstance(t.GetElementType(), 0));
