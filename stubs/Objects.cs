@@ -38,7 +38,7 @@ namespace UnityEngine
         }
     }
 
-    public enum PrimitiveType { Sphere = 0, Capsule = 1, Cylinder = 2, Cube = 3, Plane = 4 }
+    public enum PrimitiveType { Sphere = 0, Cube = 3 }
 
     public sealed class GameObject : Object
     {
@@ -55,7 +55,6 @@ namespace UnityEngine
         public GameObject() : this("New Game Object") { }
 
         public Transform transform => (Transform)components[0];
-        public GameObject gameObject => this;
 
         public static GameObject Find(string name) => StandIn.objects.FirstOrDefault(g => g.name == name);
 

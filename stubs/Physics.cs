@@ -81,7 +81,7 @@ namespace UnityEngine
 
     public struct WheelHit
     {
-        public Vector3 point, normal;
+        public Vector3 point;
         public Collider collider;
     }
 
@@ -110,7 +110,7 @@ namespace UnityEngine
         public bool GetGroundHit(out WheelHit hit)
         {
             bool grounded = Physics.Linecast(transform.position, transform.position - transform.up * (radius + suspensionDistance), out RaycastHit ray);
-            hit = new WheelHit { point = ray.point, normal = ray.normal, collider = ray.collider };
+            hit = new WheelHit { point = ray.point, collider = ray.collider };
             return grounded;
         }
     }
@@ -154,9 +154,7 @@ namespace UnityEngine
     public struct ContactPoint
     {
         public Vector3 point { get; internal set; }
-        public Vector3 normal { get; internal set; }
         public Collider thisCollider { get; internal set; }
-        public Collider otherCollider { get; internal set; }
     }
 
     public sealed class Collision
@@ -166,7 +164,7 @@ namespace UnityEngine
         {
             collider = other;
             Vector3 point = other.bounds.ClosestPoint(self.transform.position);
-            contacts = new[] { new ContactPoint { point = point, normal = (self.transform.position - point).normalized, thisCollider = self.collider, otherCollider = other } };
+            contacts = new[] { new ContactPoint { point = point, thisCollider = self.collider } };
             relativeVelocity = (self.rigidbody ? self.rigidbody.velocity : Vector3.zero) - (other.rigidbody ? other.rigidbody.velocity : Vector3.zero);
         }
 
