@@ -56,8 +56,10 @@ public static class Program
                 }
                 break;
             case "print":
-                object value = Target(a[0]);
-                foreach (string member in a[0].Split('.').Skip(2)) value = Get(value, member);
+                string[] path = a[0].Split('.');
+                Type unity = path.Length > 1 && GameObject.Find(path[0]) == null ? assemblies[1].GetType("UnityEngine." + path[0]) : null;
+                object value = unity != null ? Get(null, path[1], unity) : Target(a[0]);
+                foreach (string member in path.Skip(2)) value = Get(value, member);
                 Console.WriteLine(StandIn.Format(value));
                 break;
             case "screen": Screen.SetResolution(int.Parse(a[0]), int.Parse(a[1]), true); break;
@@ -95,17 +97,18 @@ public static class Program
         return g.GetComponent(ComponentType(parts[1])) ?? throw new Exception(parts[0] + " has no " + parts[1]);
     }
 
-    static object Get(object owner, string member)
+    // With a type, member is that type's static one.
+    static object Get(object owner, string member, Type type = null)
     {
         if (owner is IList list && int.TryParse(member, out int index)) return list[index];
-        MemberInfo m = Member(owner, member);
+        MemberInfo m = Member(owner, member, type);
         return m is FieldInfo f ? f.GetValue(owner) : ((PropertyInfo)m).GetValue(owner);
     }
 
-    static MemberInfo Member(object owner, string name) =>
-        owner == null ? throw new Exception("null has no " + name)
-        : (MemberInfo)owner.GetType().GetField(name, Members) ?? owner.GetType().GetProperty(name, Members)
-        ?? throw new Exception(owner.GetType().Name + " has no " + name);
+    static MemberInfo Member(object owner, string name, Type type = null) =>
+        owner == null && type == null ? throw new Exception("null has no " + name)
+        : (MemberInfo)(type ??= owner.GetType()).GetField(name, Members) ?? type.GetProperty(name, Members)
+        ?? throw new Exception(type.Name + " has no " + name);
 
     // Sets the member at path[i..] under owner; returns owner, changed, so that a struct is written back.
     static object Set(object owner, string[] path, int i, string text)

@@ -33,6 +33,7 @@ public class PlayTests : Scene
             + "object car cube VehicleController\nset car.VehicleController.mirrors 1\nset car.VehicleController.mirrors.0.rect 0,0.5,1,0.25\n"
             + "print car.VehicleController.mirrors.0.rect\nset car.Transform.position.y 2\nprint car.Transform.position\n");
         Assert.Equal("screen1\n0,0.5,1,0.25\n0,2,0\n", output);
+        Assert.Equal("false\n", Play("print Screen.lockCursor\n"));
     }
 
     [Fact]
