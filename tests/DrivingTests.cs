@@ -290,6 +290,7 @@ public class DrivingTests : Scene
             float r = (-90 + 45 * i) * Mathf.Deg2Rad;
             Assert.Equal(new Vector3(0, (float)System.Math.Cos(r), (float)System.Math.Sin(r)), cols[i].transform.up);
             Assert.Equal(0.5f, cols[i].radius);
+            Assert.Equal(solid.transform.position, cols[i].transform.position);
         }
         Assert.False(solid.renderer.enabled);
     }

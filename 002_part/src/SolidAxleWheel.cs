@@ -45,6 +45,7 @@ public class SolidAxleWheel : MonoBehaviour
 		GameObject p;
 		p = new GameObject(gameObject.name + "_ColliderObj");
 		p.transform.parent = transform.parent;
+		p.transform.localPosition = transform.localPosition;
 		p.transform.rotation = transform.rotation;
 		
 		float rot;
