@@ -151,6 +151,10 @@ public class CabinTests : Scene
         Assert.Equal(new Vector3(4, 1, 2), errand.pillowsobject.transform.position);
         errand.complete2 = 100;
         Assert.Contains("label: " + errand.text3, Frames());
+        Click("close");
+        Assert.Empty(Frames());
+        Enter(stewardess);
+        Assert.Contains("label: " + errand.text3, Frames());
         Click("Ok");
         Enter(stewardess);
         Assert.Contains("label: " + errand.text4, Frames());
@@ -193,9 +197,13 @@ public class CabinTests : Scene
         Frames();
         Enter(talk.gameObject);
         Assert.True(talk.dialoguecam.enabled && !talk.gamecam.enabled);
-        Answer("Not really", "Where is my gift ?", "ok.", "I love you too.", "Ok");
+        Answer("Not really");
+        Enter(talk.gameObject);
+        Answer("Where is my gift ?", "ok.", "I love you too.", "Ok");
         Assert.True(talk.gamecam.enabled && !talk.dialoguecam.enabled);
         Assert.Empty(Frames());
+        Enter(talk.gameObject);
+        Assert.True(talk.gamecam.enabled && !talk.dialoguecam.enabled);
     }
 
     [Theory]
@@ -221,13 +229,19 @@ public class CabinTests : Scene
         Enter(talk.gameObject);
         Assert.Equal(0, player.GetComponent<lockcursor>().able);
         Assert.True(dial.enabled && !gamecam.enabled);
-        Answer(answers.Split('|'));
+        string[] pages = answers.Split('|');
+        Answer(pages[0]);
+        Enter(talk.gameObject);
+        Answer(pages.Skip(1).ToArray());
         Assert.Equal(events.Split('|'), StandIn.TakeEvents());
         Assert.Equal(100, pilot.finished);
         Assert.Equal(100, player.GetComponent<quest2>().complete1);
         Assert.Equal(100, player.GetComponent<lockcursor>().able);
         Assert.True(gamecam.enabled && !dial.enabled);
         if (followUp != null) Assert.Contains(followUp, Frames());
+        Enter(talk.gameObject);
+        Assert.Equal(100, player.GetComponent<lockcursor>().able);
+        Assert.True(gamecam.enabled && !dial.enabled);
     }
 
     [Theory]
@@ -249,10 +263,14 @@ public class CabinTests : Scene
             player.GetComponent<quest2>().inprogress = 100;
         }
         Enter(talk.gameObject);
+        Enter(talk.gameObject);
         Assert.Equal(0, player.GetComponent<lockcursor>().able);
-        Answer("You go with me", "???", "Coke ?", "Stand up", "Ok");
+        Answer("You go with me");
+        Enter(talk.gameObject);
+        Answer("???", "Coke ?", "Stand up", "Ok");
         Assert.Equal(new[] { "destroyed bandit" }, StandIn.TakeEvents());
         Assert.Equal(100, player.GetComponent<quest2>().complete1);
+        Enter(talk.gameObject);
         Assert.Equal(100, player.GetComponent<lockcursor>().able);
         Assert.Equal(finishedRaise, pilot.finished);
     }
@@ -279,11 +297,11 @@ public class CabinTests : Scene
         for (int page = 1; page <= pages.Length; page++)
         {
             Answer(pages[page - 1]);
+            Enter(talk.gameObject);
             if (StandIn.TakeEvents().Contains("loaded level 9")) loadingPages.Add(page);
         }
         Assert.Equal(loadingPage, loadingPages.SingleOrDefault());
         Assert.Equal(100, cursor.able);
-        Enter(talk.gameObject);
         Assert.DoesNotContain("button: " + pages[0], Frames());
     }
 
@@ -314,6 +332,7 @@ public class CabinTests : Scene
         Assert.Equal(Enumerable.Range(firstScreen, 3).Select(n => "screen" + n), tvs.Select(tv => tv.renderer.material.mainTexture.name));
         Assert.Equal(GameObject.Find(moved + "position").transform.position, GameObject.Find(moved).transform.position);
         Assert.Equal(Vector3.zero, (moved == "norm" ? mechanic.prison : mechanic.norm).transform.position);
+        Enter(mechanic.gameObject);
         Answer("ok");
         Assert.Equal(100, cursor.able);
     }

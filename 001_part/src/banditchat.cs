@@ -42,14 +42,13 @@ public class banditchat : MonoBehaviour
 	
 	void OnTriggerEnter() 
 	{
-	    // The dialogue starts only once quest2 progress reaches 100. Entries before that change
-	    // nothing.
-	    if(st2.inprogress >= 100)
+	    // The dialogue starts only once quest2 progress reaches 100, and only while no stage is
+	    // open and it has not ended. Other entries change nothing.
+	    if(st2.inprogress >= 100 && unentered <= 0 && entered + dialogue2 + dialogue3 + dialogue4 + dialogue5 <= 0)
 		{
 	    	entered     += 100;
 			// This lowers st.able by 100, and the final reply raises it by 100, so the two
-			// balance. Each entry repeats both steps, so re-entering during the dialogue stacks
-			// them.
+			// balance.
 			st.able -= 100;	
 		}
   	}

@@ -42,8 +42,9 @@ public class banditchat2 : MonoBehaviour
 	
 	void OnTriggerEnter() 
 	{
-	    // There is no quest check here. Every entry starts the dialogue, adds another 100 to
-	    // entered and takes another 100 from st.able.
+	    // There is no quest check here. An entry starts the dialogue, adds 100 to entered and
+	    // takes 100 from st.able, unless a stage is open or the dialogue has ended.
+	    if(unentered > 0 || entered + dialogue2 + dialogue3 + dialogue4 + dialogue5 > 0) return;
 	    entered     += 100;
 		st.able -= 100;	
   	}

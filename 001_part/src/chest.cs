@@ -34,7 +34,10 @@ public class chest : MonoBehaviour
 
 	public virtual void OnTriggerEnter()
 	{
-		this.pressed = this.pressed + 100;
+		if (this.pressed < 100)
+		{
+			this.pressed = this.pressed + 100;
+		}
 	}
 
 	public virtual void OnGUI()

@@ -16,10 +16,11 @@ public class dialogue1 : MonoBehaviour {
 	public int dialogue5 = 0;
 
 	/// <summary>
-	/// Every trigger entry adds another 100, so entering twice leaves the first stage open after
-	/// one answer, since its counter only drops back to 100.
+	/// An entry opens the first stage, unless a stage is open or the dialogue has ended (entered
+	/// is then below zero).
 	/// </summary>
 	void OnTriggerEnter  () {
+		if (entered != 0 || dialogue2 + dialogue3 + dialogue4 + dialogue5 > 0) return;
 		dialoguecam.enabled = true;
 		gamecam.enabled = false;
 		entered = entered + 100;

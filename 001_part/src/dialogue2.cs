@@ -29,6 +29,8 @@ public class dialogue2 : MonoBehaviour{
 		st2 = (quest2)player.GetComponent(typeof(quest2));
 	}
 	public virtual void OnTriggerEnter(){
+		// Nothing while a screen is open or once the dialogue has ended.
+		if (unentered > 0 || entered + aj + dialogue3 + dialogue4 + dialogue5 > 0) return;
 		entered += 100;
 		// Paired with st.able += 100 when the dialogue ends; change both together.
 		st.able -= 100;

@@ -43,11 +43,11 @@ st2 = player.GetComponent(typeof(quest2)) as quest2;
 }
 
 public void OnTriggerEnter (){
-     // Counters change by steps of 100; entering again before the conversation ends adds another
-     // 100, and a page then stays up until it has been answered that many times.
+     // Counters change by steps of 100; entering again while a page is up, or once the
+     // conversation has ended, changes nothing.
+     if (unentered > 0 || entered + dialogue2 + ak + dialogue4 + dialogue5 > 0) return;
      entered += 100;
-     // Lowered here and raised by the same 100 on the final "Ok", so able stays balanced only if
-     // each entry reaches that button.
+     // Lowered here and raised by the same 100 on the final "Ok".
      st.able-=100;
     
 
@@ -216,7 +216,7 @@ st2.complete1+=100;
                 if (GUI.Button(new Rect((Screen.width - 500) / 2, (Screen.height + 3000) / 10+300, 150, 40), "Ok")){
               dialogue6 -= 100;
               // entered was already reduced when leaving the previous page, so after this it goes
-              // below zero and needs two entries before the opening page shows again.
+              // below zero; the opening page stays closed, since unentered is raised.
               entered -= 100;
              
       }

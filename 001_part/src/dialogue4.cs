@@ -40,8 +40,9 @@ st2 = player.GetComponent(typeof(quest2)) as quest2;
 }
 
 public void OnTriggerEnter (){
-     // Every page, including the opening one, stays hidden while unentered is above zero, so a
-     // finished conversation cannot restart.
+     // Nothing while a page is up, or once unentered is above zero, so a finished conversation
+     // cannot restart.
+     if (unentered > 0 || entered + dialogue2 + dialogue3 + al + dialogue5 > 0) return;
      entered += 100;
      st.able-=100;
     

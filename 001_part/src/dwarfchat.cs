@@ -37,7 +37,8 @@
 
  public void OnTriggerEnter (){
      // No collider filter: any collider entering the trigger starts the conversation and lowers
-     // st.able.
+     // st.able, unless a page is up or the conversation has ended.
+     if (unentered > 0 || entered + dialogue2 + dialogue3 + dialogue4 + dialogue5 > 0) return;
      entered += 100;
      st.able-=100;
 
@@ -192,8 +193,7 @@
               // Raising unentered here closes the opening page for good; this class never changes
               // level or destroys anything.
               unentered+=100;
-              // Restores the 100 taken in OnTriggerEnter, so able only returns to its earlier
-              // value if the trigger was entered once.
+              // Restores the 100 taken in OnTriggerEnter.
               st.able+=100;
       }
             

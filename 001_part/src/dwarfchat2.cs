@@ -23,7 +23,7 @@ public class dwarfchat2 : MonoBehaviour
 
 	/// <summary>
 	/// The conversation takes 100 from this component's able field on entry and gives it back on
-	/// the final "Ok". Every entry needs that final click to leave able balanced.
+	/// the final "Ok".
 	/// </summary>
 	public lockcursor st;
 
@@ -64,11 +64,12 @@ public class dwarfchat2 : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Any collider entering adds another 100 to both counters. Re-entering before finishing pushes
-	/// entered to 200 and able down by 200, and one "Ok" undoes only 100 of each.
+	/// Any collider entering adds 100 to entered and takes 100 from able, unless a step is open
+	/// or the conversation has ended, so one "Ok" undoes it.
 	/// </summary>
 	public void OnTriggerEnter()
 	{
+		if (unentered > 0 || entered + dialogue2 + dialogue3 + dialogue4 + dialogue5 > 0) return;
 		entered += 100;
 		st.able -= 100;
 	}

@@ -44,6 +44,8 @@ public class mec1 : MonoBehaviour {
         st = (lockcursor)quadra.GetComponent(typeof(lockcursor));
 	}
 	void OnTriggerEnter  () {
+		// Nothing while the choice or its follow-up is open.
+		if (entered + dialogue2 > 0) return;
 		entered = entered +100;
 		// Hides the lockcursor buttons while the choice is open, so they cannot overlap it.
 		st.able = st.able -100;

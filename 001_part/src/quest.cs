@@ -41,12 +41,15 @@ public class quest : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Each trigger entry adds 100, so entering twice before closing leaves ah at 200 and one close
-	/// or Ok no longer hides the dialog.
+	/// A trigger entry raises ah to 100; entering again before closing leaves it there, so one close
+	/// or Ok hides the dialog.
 	/// </summary>
 	public virtual void OnTriggerEnter()
 	{
-		this.ah = this.ah + 100;
+		if (this.ah < 100)
+		{
+			this.ah = this.ah + 100;
+		}
 	}
 
 	public virtual void OnGUI()
@@ -96,9 +99,9 @@ public class quest : MonoBehaviour
 			}
 		}
 
-		// Unlike the other stages this one ignores ah, so it stays up regardless of trigger state
-		// until Ok.
-		if (this.complete2 >= 100)
+		// Unlike the other stages this one needs no trigger entry: it shows while ah is 0, and
+		// close lowers ah to hide it until the next entry.
+		if (this.ah >= 0 && this.complete2 >= 100)
 		{
 			GUI.Box(new Rect((float) ((Screen.width - 2000) / 2), (((float) Screen.height) - 700) / 0.8f, (float) 8000, (float) 5000), "quest");
 			if (GUI.Button(new Rect((float) ((Screen.width + 100) / 2), (float) (((Screen.height + 300) / 10) + 200), (float) 100, (float) 40), "close"))

@@ -61,11 +61,12 @@ public class zombiechat1 : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Fires for any collider. Each entry adds 100 to entered and takes 100 from able. Repeated
-	/// entries stack, and one "Ok" reverses only a single entry.
+	/// Fires for any collider. An entry adds 100 to entered and takes 100 from able, unless a step
+	/// is open or the conversation has ended, so one "Ok" reverses it.
 	/// </summary>
 	public void OnTriggerEnter()
 	{
+		if (unentered > 0 || entered + dialogue2 + dialogue3 + dialogue4 + dialogue5 > 0) return;
 		entered += 100;
 		st.able -= 100;
 	}

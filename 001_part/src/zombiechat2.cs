@@ -60,11 +60,12 @@ public class zombiechat2 : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Triggered by any collider. Each entry stacks another 100 on entered and removes another 100
-	/// from able, and these are not undone unless the final step is reached.
+	/// Triggered by any collider. An entry adds 100 to entered and removes 100 from able, undone
+	/// when the final step is reached; entries while a step is open or after the end do nothing.
 	/// </summary>
 	public void OnTriggerEnter()
 	{
+		if (unentered > 0 || entered + dialogue2 + dialogue3 + dialogue4 + dialogue5 > 0) return;
 		entered += 100;
 		st.able -= 100;
 	}

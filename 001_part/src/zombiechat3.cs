@@ -49,8 +49,8 @@ public class zombiechat3 : MonoBehaviour
     /// </summary>
     public void OnTriggerEnter()
     {
-        // Every trigger entry adds 100, even after the dialogue is done. That can leave entered
-        // above zero and st.able lowered again.
+        // Entries while a page is up, or after the dialogue is done, change nothing.
+        if (unentered > 0 || entered + dialogue2 + dialogue3 + dialogue4 + dialogue5 > 0) return;
         entered += 100;
         st.able -= 100; // in order to unlock the cursor, need to decrease st.able value
     }
@@ -71,8 +71,6 @@ public class zombiechat3 : MonoBehaviour
         // 1920x1080 units.
         GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(rx, ry, 1));
 
-        // If entry happened twice, entered is 200. One button press leaves 100, so this page shows
-        // again alongside the next one.
         if (entered >= 100 && unentered <= 0)
         {
             GUI.Label(new Rect(900, 650, 2500, 1000), "Hi ! Didn't see you !");

@@ -53,8 +53,9 @@ public class zombiechat4 : MonoBehaviour
     /// </summary>
     public void OnTriggerEnter()
     {
-        // Every entry adds 100 and takes 100 off st.able, including entries after the talk has
-        // ended.
+        // An entry adds 100 and takes 100 off st.able, but none while a page is up or after the
+        // talk has ended.
+        if (unentered > 0 || entered + dialogue2 + dialogue3 + dialogue4 + dialogue5 > 0) return;
         entered += 100;
         st.able -= 100; // in order to unlock the cursor, need to decrease st.able value
     }
