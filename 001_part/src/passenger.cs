@@ -33,7 +33,10 @@ public class passenger : MonoBehaviour
 
 	public virtual void OnTriggerEnter()
 	{
-		this.opened = this.opened + 100;
+		if (this.opened < 100)
+		{
+			this.opened = this.opened + 100;
+		}
 	}
 
 	public virtual void OnGUI()

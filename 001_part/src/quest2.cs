@@ -3,7 +3,7 @@ using UnityEngine;
 using Boo.Lang.Runtime;
 
 /// <summary>
-/// Terrorist quest dialog; quest counts trigger entries in steps of 100.
+/// Terrorist quest dialog; a trigger entry raises quest to 100, and close or Ok lowers it again.
 /// </summary>
 [Serializable]
 public class quest2 : MonoBehaviour
@@ -26,7 +26,10 @@ public class quest2 : MonoBehaviour
 
 	public virtual void OnTriggerEnter()
 	{
-		this.quest += 100;
+		if (this.quest < 100)
+		{
+			this.quest += 100;
+		}
 	}
 
 	public virtual void OnGUI()

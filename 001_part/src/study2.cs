@@ -21,9 +21,10 @@ public class study2 : MonoBehaviour
 
     public virtual void OnTriggerEnter()
     {
-        // Each entry adds 100, so entering twice before closing gives 200 and needs two closes to
-        // hide the panel.
-        opened += 100;
+        // An entry opens the panel; entering again before closing leaves it at 100, so one close
+        // hides it.
+        if (opened < 100)
+            opened += 100;
     }
 
     public virtual void OnGUI()
