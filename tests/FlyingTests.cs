@@ -117,6 +117,23 @@ public class FlyingTests : Scene
         Assert.Equal(0f, plane.transform.eulerAngles.x);
     }
 
+    // One clip for each band of height: wheels off low down, then wings on, wings off, wheels on.
+    [Theory]
+    [InlineData(5f, "wheelsoff")]
+    [InlineData(30f, "wingson")]
+    [InlineData(70f, "wingsoff")]
+    [InlineData(150f, "wheelson")]
+    public void ThePlanePlaysTheClipOfItsHeight(float height, string clip)
+    {
+        moveairplane plane = Plane(height);
+        plane.wheelson = new AnimationClip { name = "wheelson" };
+        plane.wheelsoff = new AnimationClip { name = "wheelsoff" };
+        plane.wingson = new AnimationClip { name = "wingson" };
+        plane.wingsoff = new AnimationClip { name = "wingsoff" };
+        Frames();
+        Assert.Equal(clip, plane.animation.clip.name);
+    }
+
     // Below take-off speed, on the ground, the sensors tilt the plane 20 degrees a second back to level.
     [Theory]
     [InlineData(typeof(sensorrear), 0.4)]      // only the rear touches: nose down

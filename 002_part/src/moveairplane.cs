@@ -257,21 +257,21 @@ public class moveairplane : MonoBehaviour{
 		
 		
 		
-		// The checks run in order, so where several match, the last one decides which clip plays.
+		// The checks run in order, and the first one that matches decides which clip plays.
 		if (transform.position.y >= 100) {
 			animation.clip = wheelson;
 			animation.Play ();
 		}
-		if (transform.position.y <= 10) {
+		else if (transform.position.y <= 10) {
 			animation.clip = wheelsoff;
 			animation.Play ();			
 		}
 		
-		if (transform.position.y <= 50) {
+		else if (transform.position.y <= 50) {
 			animation.clip = wingson;
 			animation.Play ();
 		}
-		if (transform.position.y <= 100) {
+		else if (transform.position.y <= 100) {
 			animation.clip = wingsoff;
 			animation.Play ();			
 		}	
