@@ -249,6 +249,25 @@ public class DrivingTests : Scene
         Assert.DoesNotContain(mesh.vertices, v => v.z < 1);
     }
 
+    // One wheel too slow for a new mark while another adds one: no quad joins the two strips.
+    [Fact]
+    public void SkidMarksOfTwoWheelsStayApartWhenOneIsTooSlowForANewMark()
+    {
+        Skidmarks marks = Obj("skids", typeof(MeshFilter), typeof(MeshRenderer), typeof(Skidmarks)).GetComponent<Skidmarks>();
+        marks.maxMarks = 4;
+        Frames();
+        int b = marks.AddSkidMark(new Vector3(5, 0, 0), Vector3.up, 1, -1);
+        b = marks.AddSkidMark(new Vector3(5, 0, 1), Vector3.up, 1, b);
+        int a = marks.AddSkidMark(new Vector3(0, 0, 0), Vector3.up, 1, -1);
+        a = marks.AddSkidMark(new Vector3(0, 0, 1), Vector3.up, 1, a);
+        Frames();
+        marks.AddSkidMark(new Vector3(5, 0, 2), Vector3.up, 1, b);
+        Assert.Equal(a, marks.AddSkidMark(new Vector3(0, 0, 1.05f), Vector3.up, 1, a)); // within minDistance
+        Frames();
+        float h = 0.1375f;
+        Assert.Equal(new[] { new Vector3(-h, 0.02f, 0), new Vector3(h, 0.02f, 0), new Vector3(-h, 0.02f, 1), new Vector3(h, 0.02f, 1) }, marks.GetComponent<MeshFilter>().mesh.vertices);
+    }
+
     [Fact]
     public void SuspensionPartsFollowTheirWheelsAndASolidAxleWheelBuildsFiveColliders()
     {

@@ -81,9 +81,9 @@ public class Skidmarks : MonoBehaviour
 		
 		{
 			// The oldest slot is overwritten once the buffer is full. With 256 slots, mark 300
-			// lands in slot 44.
+			// lands in slot 44, but only once the new mark is added below.
 			i = numMarks%maxMarks;
-			curr= skidmarks[i];
+			curr= new markSection();
 	    }
 		
 		curr.pos = pos + normal*groundOffset;
@@ -118,7 +118,7 @@ public class Skidmarks : MonoBehaviour
 			// previous index is returned so the strip keeps chaining from it.
 			if (d < minDistance)
 			{
-				return(numMarks-1);
+				return(lastIndex);
 			}
 			
 			// The first point of a strip has no edges yet, so it gets them from the direction
@@ -129,7 +129,7 @@ public class Skidmarks : MonoBehaviour
 				an = Vector3.Cross(lastpos, last.normal).normalized;
 
 				// Line the position with the direction of the previous and next quad
-				last.tangent = curr.tangent;
+				last.tangent = new Vector4(an.x, an.y, an.z, 1);
 				// Each edge sits half the width from the centre; 0.275 gives 0.1375 per side.
 				last.posl = last.pos+an*(markWidth*0.5f);
 				last.posr = last.pos-an*(markWidth*0.5f);
@@ -144,6 +144,7 @@ public class Skidmarks : MonoBehaviour
 			curr.tangent = new Vector4(an.x, an.y, an.z, 1);
 		}
 		
+		skidmarks[numMarks%maxMarks] = curr;
 		numMarks++;
 		updated = true;
 		
