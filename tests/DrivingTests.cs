@@ -122,6 +122,22 @@ public class DrivingTests : Scene
     }
 
     [Fact]
+    public void ASidewaysSlideAtSpeedLaysSkidMarksAndSounds()
+    {
+        EnvironmentController ec = Controllers();
+        ec.skidSound = new AudioClip { name = "skid" };
+        Ground();
+        VehicleController car = Car("car");
+        car.isPlayer = true;
+        Wheel(car, "wheelFL", -1, 1.5f);
+        Frames();
+        StandIn.TakeEvents();
+        car.rigidbody.velocity = new Vector3(15, 0, 10);
+        Frames(15); // past the first 0.2 s, when no skid sound plays yet
+        Assert.Contains(StandIn.TakeEvents(), e => e.StartsWith("sound skid at -1,0,1.5"));
+    }
+
+    [Fact]
     public void ACarNobodyDrivesIsHeldBrakedAndSilent()
     {
         Controllers();

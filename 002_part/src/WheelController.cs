@@ -186,7 +186,7 @@ public class WheelController : MonoBehaviour
             float wheelSpeed = col.rpm / 60 * col.radius * 2 * Mathf.PI;
 
             //Sideways friction
-            float sideSlip = Mathf.Abs(localVelocity.x / 10) * (Mathf.Abs(pointVelocity.z) <= 5 ? 0 : 1);
+            float sideSlip = Mathf.Abs(localVelocity.x / 10) * (Mathf.Abs(localVelocity.z) <= 5 ? 0 : 1);
 
             //Forward friction
             float forwardSlip = Mathf.Abs(localVelocity.z) >= 20 ? 0 : Mathf.Abs(localVelocity.z - wheelSpeed) * drive;
