@@ -137,6 +137,17 @@ public class DrivingTests : Scene
         Assert.Contains(StandIn.TakeEvents(), e => e.StartsWith("sound skid at -1,0,1.5"));
     }
 
+    // Front and rear downforce act one unit above the car's ends, wherever it stands.
+    [Fact]
+    public void DownforceActsAboveTheFrontAndRearEndsOfACarAwayFromTheOrigin()
+    {
+        Controllers();
+        VehicleController car = Car("car");
+        car.transform.position = new Vector3(0, 0.5f, 100);
+        Frames();
+        Assert.Equal(new[] { new Vector3(0, 1.5f, 100.5f), new Vector3(0, 1.5f, 99.5f) }, car.rigidbody.forces.Select(f => f.Value).Distinct());
+    }
+
     [Fact]
     public void ACarNobodyDrivesIsHeldBrakedAndSilent()
     {
@@ -163,6 +174,12 @@ public class DrivingTests : Scene
         VehicleController car = Car("car");
         WheelController wheel = Wheel(car, "wheelFL", -1, 1.5f);
         Collider wall = Cube("wall", new Vector3(0, 0.5f, 3)).collider;
+
+        // A touch after set-up but before the first Update, when the wheels are not known yet.
+        car.Start();
+        car.SendMessage("OnCollisionEnter", new Collision(car.gameObject, wall));
+        car.SendMessage("OnCollisionStay", new Collision(car.gameObject, wall));
+        Assert.Empty(StandIn.TakeEvents());
         Frames(10);
         car.rigidbody.velocity = new Vector3(0, 0, 10);
         StandIn.TakeEvents();

@@ -141,9 +141,9 @@ public class VehicleController : MonoBehaviour
 
         //Gravity leans back on front and down on back and so allows lift-off
         Bounds vehicleBounds = GetBounds(gameObject);
-        // Keeps only the bounds' max z, then lifts it one unit, giving a point above the front
-        // end.
-        frontDownforcePoint = Vector3.Scale(vehicleBounds.max, new Vector3(0, 0, 1)) + Vector3.up;
+        // Keeps only the bounds' max z in the vehicle's own space, then lifts it one unit, giving a
+        // point above the front end.
+        frontDownforcePoint = Vector3.Scale(transform.InverseTransformPoint(vehicleBounds.max), new Vector3(0, 0, 1)) + Vector3.up;
         // Mirrors the front point to the same height with z negated, so rear downforce acts behind
         // the vehicle.
         rearDownforcePoint = Vector3.Scale(frontDownforcePoint, new Vector3(0, 1, -1));
@@ -290,7 +290,7 @@ public class VehicleController : MonoBehaviour
         }
 
         //We are moving backward
-        if (mps < 0)
+        if (relativeVelocity.z < 0)
         {
             GEAR = -1;
             upperGearSpeed = maxSpeed / 4;
@@ -331,6 +331,10 @@ public class VehicleController : MonoBehaviour
 
     public void OnCollisionEnter(Collision collision)
     {
+        //Stop if we do not have our controllers or wheels yet
+        if (wheels == null)
+            return;
+
         foreach (ContactPoint contact in collision.contacts)
         {
             // Contacts on wheel colliders make no crash sound.
@@ -341,6 +345,10 @@ public class VehicleController : MonoBehaviour
 
     public void OnCollisionStay(Collision collision)
     {
+        //Stop if we do not have our controllers or wheels yet
+        if (wheels == null)
+            return;
+
         foreach (ContactPoint contact in collision.contacts)
         {
             // At most one scrape every 0.1 seconds, shared by all contacts.
