@@ -19,8 +19,8 @@ public class chest : MonoBehaviour
 	public int pressed;
 	public chest()
 	{
-		this.native_width = ((float) 1920);
-		this.native_height = ((float) 1080);
+		this.native_width = 1920;
+		this.native_height = 1080;
 		this.number1 = 1;
 		this.number2 = 1;
 		this.number3 = 5;
@@ -42,39 +42,39 @@ public class chest : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		float x = ((float) Screen.width) / this.native_width;
-		float y = ((float) Screen.height) / this.native_height;
-		GUI.matrix = Matrix4x4.TRS(new Vector3(((float) 0), ((float) 0), ((float) 0)), Quaternion.identity, new Vector3(x, y, ((float) 1)));
+		float x = Screen.width / this.native_width;
+		float y = Screen.height / this.native_height;
+		GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(x, y, 1));
 		if (this.pressed >= 100)
 		{
-			GUI.Box(new Rect((float) ((Screen.width - 800) / 2), (((float) Screen.height) - 700) / 0.8f, (float) 800, (float) 500), "Chest");
-			GUI.Box(new Rect((float) ((Screen.width - 300) / 2), (((float) Screen.height) - 450) / 0.8f, (float) 100, (float) 150), "Item");
-			GUI.Box(new Rect((float) ((Screen.width - 100) / 2), (((float) Screen.height) - 450) / 0.8f, (float) 100, (float) 150), "Item");
-			GUI.Box(new Rect((float) ((Screen.width + 100) / 2), (((float) Screen.height) - 450) / 0.8f, (float) 100, (float) 150), "Item");
-			GUI.Label(new Rect((float) 825, (float) 600, (float) 2500, (float) 1000), RuntimeServices.op_Addition("sword : ", (object) this.number1));
-			GUI.Label(new Rect((float) 925, (float) 600, (float) 2500, (float) 1000), RuntimeServices.op_Addition("coal : ", (object) this.number2));
-			GUI.Label(new Rect((float) 1025, (float) 600, (float) 2500, (float) 1000), RuntimeServices.op_Addition("crystal : ", (object) this.number3));
+			GUI.Box(new Rect((Screen.width - 800) / 2, (Screen.height - 700) / 0.8f, 800, 500), "Chest");
+			GUI.Box(new Rect((Screen.width - 300) / 2, (Screen.height - 450) / 0.8f, 100, 150), "Item");
+			GUI.Box(new Rect((Screen.width - 100) / 2, (Screen.height - 450) / 0.8f, 100, 150), "Item");
+			GUI.Box(new Rect((Screen.width + 100) / 2, (Screen.height - 450) / 0.8f, 100, 150), "Item");
+			GUI.Label(new Rect(825, 600, 2500, 1000), RuntimeServices.op_Addition("sword : ", this.number1));
+			GUI.Label(new Rect(925, 600, 2500, 1000), RuntimeServices.op_Addition("coal : ", this.number2));
+			GUI.Label(new Rect(1025, 600, 2500, 1000), RuntimeServices.op_Addition("crystal : ", this.number3));
 			// Each take adds what the chest still shows, then empties that count.
-			if (GUI.Button(new Rect((float) ((Screen.width + 100) / 2), (float) (((Screen.height + 3800) / 10) + 200), (float) 100, (float) 40), "take"))
+			if (GUI.Button(new Rect((Screen.width + 100) / 2, (Screen.height + 3800) / 10 + 200, 100, 40), "take"))
 			{
 				this.st.amount3 = this.st.amount3 + this.number3;
 				this.number3 = 0;
 			}
 
-			if (GUI.Button(new Rect((float) ((Screen.width - 100) / 2), (float) (((Screen.height + 3800) / 10) + 200), (float) 100, (float) 40), "take"))
+			if (GUI.Button(new Rect((Screen.width - 100) / 2, (Screen.height + 3800) / 10 + 200, 100, 40), "take"))
 			{
 				this.st.amount2 = this.st.amount2 + this.number2;
 				this.number2 = 0;
 			}
 
-			if (GUI.Button(new Rect((float) ((Screen.width - 300) / 2), (float) (((Screen.height + 3800) / 10) + 200), (float) 100, (float) 40), "take"))
+			if (GUI.Button(new Rect((Screen.width - 300) / 2, (Screen.height + 3800) / 10 + 200, 100, 40), "take"))
 			{
 				this.st.amount1 = this.st.amount1 + this.number1;
 				this.number1 = 0;
 			}
 
 			// Close sits at the same x as the crystal take button but higher up.
-			if (GUI.Button(new Rect((float) ((Screen.width + 100) / 2), (float) (((Screen.height + 300) / 10) + 200), (float) 100, (float) 40), "close"))
+			if (GUI.Button(new Rect((Screen.width + 100) / 2, (Screen.height + 300) / 10 + 200, 100, 40), "close"))
 			{
 				this.pressed = this.pressed - 100;
 			}

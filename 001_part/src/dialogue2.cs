@@ -4,7 +4,7 @@ public class dialogue2 : MonoBehaviour{
 	public float native_width = 1920;
     public float native_height = 1080;
     public GameObject pilot;
-	public pilotcount fn =(pilotcount)null;
+	public pilotcount fn;
 	public GameObject zombie;
 	public int entered = 0 ;
 	public int unentered = 0;
@@ -21,8 +21,8 @@ public class dialogue2 : MonoBehaviour{
 	public Camera gamecam;
 	public Camera dial;
 	public GameObject player;
-	public lockcursor st =(lockcursor)null;
-	public quest2 st2 =(quest2)null;
+	public lockcursor st;
+	public quest2 st2;
 	void Awake(){
 		fn = (pilotcount)pilot.GetComponent(typeof(pilotcount));
 		st = (lockcursor)player.GetComponent(typeof(lockcursor));
@@ -34,8 +34,8 @@ public class dialogue2 : MonoBehaviour{
 		entered += 100;
 		// Paired with st.able += 100 when the dialogue ends; change both together.
 		st.able -= 100;
-		(gamecam.enabled) = false;
-		(dial.enabled)=true;
+		gamecam.enabled = false;
+		dial.enabled=true;
 	}
 	public virtual void OnGUI(){
 		float a  = (Screen.width/native_width);

@@ -77,8 +77,8 @@ public class dwarfchat2 : MonoBehaviour
 	public void OnGUI()
 	{
 		// Example: a 1280x720 screen gives x = y = 0.667, so the 900,650 label lands near 600,433.
-		float x = (float)Screen.width / native_width;
-		float y = (float)Screen.height / native_height;
+		float x = Screen.width / native_width;
+		float y = Screen.height / native_height;
 		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(x, y, 1f));
 		// unentered is set by the final "Ok" and never cleared here, so a finished conversation
 		// does not restart on a later entry.
@@ -86,26 +86,26 @@ public class dwarfchat2 : MonoBehaviour
 		{
 			GUI.Label(new Rect(900f, 650f, 2500f, 1000f), "Hello ! I am a blacksmith FARTus.");
 			// The y value is float math: on a 1080-high screen, (1080 - 700) / 0.8 = 475.
-			GUI.Box(new Rect((float)((Screen.width - 2000) / 2), ((float)Screen.height - 700f) / 0.8f, 8000f, 5000f), text);
-			// The button x and y use integer division before the cast. On 1920x1080, x = (1920 -
+			GUI.Box(new Rect((Screen.width - 2000) / 2, (Screen.height - 700f) / 0.8f, 8000f, 5000f), text);
+			// The button x and y use integer division. On 1920x1080, x = (1920 -
 			// 500) / 2 = 710 and y = 4080 / 10 + 300 = 708. The other buttons shift by 150 each,
 			// to 860, 1010 and 1160.
-			if (GUI.Button(new Rect((float)((Screen.width - 500) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "Ha-ha !"))
+			if (GUI.Button(new Rect((Screen.width - 500) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "Ha-ha !"))
 			{
 				entered -= 100;
 				dialogue2 += 100;
 			}
-			if (GUI.Button(new Rect((float)((Screen.width - 200) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "Nice joke."))
+			if (GUI.Button(new Rect((Screen.width - 200) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "Nice joke."))
 			{
 				dialogue2 += 100;
 				entered -= 100;
 			}
-			if (GUI.Button(new Rect((float)((Screen.width + 100) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "What is your real name ?"))
+			if (GUI.Button(new Rect((Screen.width + 100) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "What is your real name ?"))
 			{
 				dialogue2 += 100;
 				entered -= 100;
 			}
-			if (GUI.Button(new Rect((float)((Screen.width + 400) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "..."))
+			if (GUI.Button(new Rect((Screen.width + 400) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "..."))
 			{
 				dialogue2 += 100;
 				entered -= 100;
@@ -117,23 +117,23 @@ public class dwarfchat2 : MonoBehaviour
 		{
 			GUI.Label(new Rect(900f, 650f, 2500f, 1000f), "FART'us is my real name. This is all I got from my parents. What is yours ?");
 			GUI.Label(new Rect(900f, 670f, 2500f, 1000f), "I hope you will come =).");
-			GUI.Box(new Rect((float)((Screen.width - 2000) / 2), ((float)Screen.height - 700f) / 0.8f, 8000f, 5000f), text);
-			if (GUI.Button(new Rect((float)((Screen.width - 500) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "Azeroth"))
+			GUI.Box(new Rect((Screen.width - 2000) / 2, (Screen.height - 700f) / 0.8f, 8000f, 5000f), text);
+			if (GUI.Button(new Rect((Screen.width - 500) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "Azeroth"))
 			{
 				dialogue3 += 100;
 				dialogue2 -= 100;
 			}
-			if (GUI.Button(new Rect((float)((Screen.width - 200) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "Jo"))
+			if (GUI.Button(new Rect((Screen.width - 200) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "Jo"))
 			{
 				dialogue3 += 100;
 				dialogue2 -= 100;
 			}
-			if (GUI.Button(new Rect((float)((Screen.width + 100) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "Cucumber"))
+			if (GUI.Button(new Rect((Screen.width + 100) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "Cucumber"))
 			{
 				dialogue3 += 100;
 				dialogue2 -= 100;
 			}
-			if (GUI.Button(new Rect((float)((Screen.width + 400) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "Lazyboy"))
+			if (GUI.Button(new Rect((Screen.width + 400) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "Lazyboy"))
 			{
 				dialogue3 += 100;
 				dialogue2 -= 100;
@@ -142,22 +142,22 @@ public class dwarfchat2 : MonoBehaviour
 		if (dialogue3 >= 100)
 		{
 			GUI.Label(new Rect(900f, 650f, 2500f, 1000f), "Ha-ha ! Is it your real name ?");
-			if (GUI.Button(new Rect((float)((Screen.width - 500) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "yes."))
+			if (GUI.Button(new Rect((Screen.width - 500) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "yes."))
 			{
 				dialogue4 += 100;
 				dialogue3 -= 100;
 			}
-			if (GUI.Button(new Rect((float)((Screen.width - 200) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "any problems?"))
+			if (GUI.Button(new Rect((Screen.width - 200) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "any problems?"))
 			{
 				dialogue4 += 100;
 				dialogue3 -= 100;
 			}
-			if (GUI.Button(new Rect((float)((Screen.width + 100) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "fuck you?"))
+			if (GUI.Button(new Rect((Screen.width + 100) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "fuck you?"))
 			{
 				dialogue4 += 100;
 				dialogue3 -= 100;
 			}
-			if (GUI.Button(new Rect((float)((Screen.width + 400) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "..."))
+			if (GUI.Button(new Rect((Screen.width + 400) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "..."))
 			{
 				dialogue4 += 100;
 				dialogue3 -= 100;
@@ -167,22 +167,22 @@ public class dwarfchat2 : MonoBehaviour
 		{
 			GUI.Label(new Rect(900f, 650f, 2500f, 1000f), "Anyway, everything is ok. Go with me.");
 			GUI.Label(new Rect(900f, 670f, 2500f, 1000f), "I am going to show you something...");
-			if (GUI.Button(new Rect((float)((Screen.width - 500) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "What ?"))
+			if (GUI.Button(new Rect((Screen.width - 500) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "What ?"))
 			{
 				dialogue5 += 100;
 				dialogue4 -= 100;
 			}
-			if (GUI.Button(new Rect((float)((Screen.width - 200) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "Ha-ha !"))
+			if (GUI.Button(new Rect((Screen.width - 200) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "Ha-ha !"))
 			{
 				dialogue5 += 100;
 				dialogue4 -= 100;
 			}
-			if (GUI.Button(new Rect((float)((Screen.width + 100) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "FART'me !"))
+			if (GUI.Button(new Rect((Screen.width + 100) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "FART'me !"))
 			{
 				dialogue5 += 100;
 				dialogue4 -= 100;
 			}
-			if (GUI.Button(new Rect((float)((Screen.width + 400) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "no.but yes"))
+			if (GUI.Button(new Rect((Screen.width + 400) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "no.but yes"))
 			{
 				dialogue5 += 100;
 				dialogue4 -= 100;
@@ -193,7 +193,7 @@ public class dwarfchat2 : MonoBehaviour
 			GUI.Label(new Rect(900f, 650f, 2500f, 1000f), "Ok, let's go !");
 			// This step's y uses height + 50 rather than + 3000. On a 1080 screen, 1130 / 10 + 300
 			// = 413, not 708.
-			if (GUI.Button(new Rect((float)((Screen.width - 500) / 2), (float)((Screen.height + 50) / 10 + 300), 150f, 40f), "Ok"))
+			if (GUI.Button(new Rect((Screen.width - 500) / 2, (Screen.height + 50) / 10 + 300, 150f, 40f), "Ok"))
 			{
 				// The counters and able are reset before LoadLevel, so the lock is given back
 				// before the scene changes.

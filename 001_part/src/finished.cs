@@ -15,8 +15,8 @@ public class finished : MonoBehaviour
 	public int finish;
 	public finished()
 	{
-		this.native_width = ((float) 1920);
-		this.native_height = ((float) 1080);
+		this.native_width = 1920;
+		this.native_height = 1080;
 	}
 
 	public virtual void Start()
@@ -26,16 +26,16 @@ public class finished : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		float x = ((float) Screen.width) / this.native_width;
-		float y = ((float) Screen.height) / this.native_height;
-		GUI.matrix = Matrix4x4.TRS(new Vector3(((float) 0), ((float) 0), ((float) 0)), Quaternion.identity, new Vector3(x, y, ((float) 1)));
+		float x = Screen.width / this.native_width;
+		float y = Screen.height / this.native_height;
+		GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(x, y, 1));
 		// Threshold 300 needs three 100-step contributions from passenger scripts.
 		if (this.finish >= 300)
 		{
-			GUI.Box(new Rect((float) ((Screen.width - 2000) / 2), (((float) Screen.height) - 700) / 0.8f, (float) 8000, (float) 5000), "Pilot");
-			GUI.Label(new Rect((float) 900, (float) 650, (float) 2500, (float) 1000), "Good, very good. I am proud of you. Hey ! Take it. A small gift from me =D ");
-			GUI.Label(new Rect((float) 900, (float) 670, (float) 2500, (float) 1000), "You got + 1000 success points. Open customize menu in the left and buy compartment modification.");
-			if (GUI.Button(new Rect((float) ((Screen.width + 100) / 2), (float) (((Screen.height + 300) / 10) + 200), (float) 100, (float) 40), "Thanks"))
+			GUI.Box(new Rect((Screen.width - 2000) / 2, (Screen.height - 700) / 0.8f, 8000, 5000), "Pilot");
+			GUI.Label(new Rect(900, 650, 2500, 1000), "Good, very good. I am proud of you. Hey ! Take it. A small gift from me =D ");
+			GUI.Label(new Rect(900, 670, 2500, 1000), "You got + 1000 success points. Open customize menu in the left and buy compartment modification.");
+			if (GUI.Button(new Rect((Screen.width + 100) / 2, (Screen.height + 300) / 10 + 200, 100, 40), "Thanks"))
 			{
 				// Dropping finish by 100000 keeps it far below 300, so the reward is granted once
 				// per scene load.

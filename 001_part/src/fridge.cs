@@ -25,8 +25,8 @@ public class fridge : MonoBehaviour
 	public int pressed;
 	public fridge()
 	{
-		this.native_width = ((float) 1920);
-		this.native_height = ((float) 1080);
+		this.native_width = 1920;
+		this.native_height = 1080;
 		// Display counts only; take adds the constants 100, 100 and 59 regardless.
 		this.number1 = 100;
 		this.number2 = 100;
@@ -47,12 +47,12 @@ public class fridge : MonoBehaviour
 	{
 		if (this.pressed >= 100)
 		{
-			float x = ((float) Screen.width) / this.native_width;
-			float y = ((float) Screen.height) / this.native_height;
-			GUI.matrix = Matrix4x4.TRS(new Vector3(((float) 0), ((float) 0), ((float) 0)), Quaternion.identity, new Vector3(x, y, ((float) 1)));
-			GUI.Label(new Rect((float) 900, (float) 450, (float) 2500, (float) 1000), "Please bring this food to the 3 passengers in the 1st series in business class. ");
-			GUI.Box(new Rect((float) ((Screen.width - 2000) / 2), (((float) Screen.height) - 700) / 0.8f, (float) 8000, (float) 5000), "Fridge");
-			if (GUI.Button(new Rect((float) ((Screen.width + 100) / 2), (float) (((Screen.height + 3800) / 10) + 200), (float) 300, (float) 150), "take"))
+			float x = Screen.width / this.native_width;
+			float y = Screen.height / this.native_height;
+			GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(x, y, 1));
+			GUI.Label(new Rect(900, 450, 2500, 1000), "Please bring this food to the 3 passengers in the 1st series in business class. ");
+			GUI.Box(new Rect((Screen.width - 2000) / 2, (Screen.height - 700) / 0.8f, 8000, 5000), "Fridge");
+			if (GUI.Button(new Rect((Screen.width + 100) / 2, (Screen.height + 3800) / 10 + 200, 300, 150), "take"))
 			{
 				this.st.amount3 = this.st.amount3 + 59;
 				this.number3 = 0;

@@ -15,7 +15,7 @@ public class mbsAchievement
     {
         // Starts every string as empty rather than null. The parse methods then get an empty
         // string, never null.
-        Name = (Description = (Requirements = (GrayIcon = (ColorIcon = string.Empty))));
+        Name = Description = Requirements = GrayIcon = ColorIcon = string.Empty;
     }
     /// <summary>
     /// Shows the inactive icon.
@@ -40,8 +40,7 @@ public class mbsAchievement
         // really parses to -1.
         try
         {
-            int result = UnityScript.Lang.UnityBuiltins.parseInt(Name);
-            return result;
+            return UnityScript.Lang.UnityBuiltins.parseInt(Name);
         }
         catch (Exception)
         {
@@ -55,8 +54,7 @@ public class mbsAchievement
     {
         try
         {
-            int result = UnityScript.Lang.UnityBuiltins.parseInt(GrayIcon);
-            return result;
+            return UnityScript.Lang.UnityBuiltins.parseInt(GrayIcon);
         }
         catch (Exception)
         {
@@ -70,8 +68,7 @@ public class mbsAchievement
     {
         try
         {
-            int result = UnityScript.Lang.UnityBuiltins.parseInt(ColorIcon);
-            return result;
+            return UnityScript.Lang.UnityBuiltins.parseInt(ColorIcon);
         }
         catch (Exception)
         {

@@ -21,27 +21,27 @@ public class modification : MonoBehaviour
 	public int opened;
 	public modification()
 	{
-		this.native_width = ((float) 1920);
-		this.native_height = ((float) 1080);
+		this.native_width = 1920;
+		this.native_height = 1080;
 	}
 
 	public virtual void OnGUI()
 	{
-		float x = ((float) Screen.width) / this.native_width;
-		float y = ((float) Screen.height) / this.native_height;
-		GUI.matrix = Matrix4x4.TRS(new Vector3(((float) 0), ((float) 0), ((float) 0)), Quaternion.identity, new Vector3(x, y, ((float) 1)));
+		float x = Screen.width / this.native_width;
+		float y = Screen.height / this.native_height;
+		GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(x, y, 1));
 		// Short-circuit keeps the button hidden and unclicked while the menu is open or points are
 		// short.
-		if (this.opened <= 0 && this.modificationpoints >= 1000 && GUI.Button(new Rect((float) ((Screen.width + 1400) / 2), (float) (((Screen.height + 50) / 10) + 300), (float) 150, (float) 40), "Mod. Menu"))
+		if (this.opened <= 0 && this.modificationpoints >= 1000 && GUI.Button(new Rect((Screen.width + 1400) / 2, (Screen.height + 50) / 10 + 300, 150, 40), "Mod. Menu"))
 		{
 			this.opened = this.opened + 100;
 		}
 
 		if (this.opened >= 100 && this.modificationpoints >= 1000)
 		{
-			GUI.Label(new Rect((float) 900, (float) 450, (float) 2500, (float) 1000), "Choose Zombies or Dwarfs");
-			GUI.Box(new Rect((float) ((Screen.width - 2000) / 2), (((float) Screen.height) - 700) / 0.8f, (float) 8000, (float) 5000), "Fridge");
-			if (GUI.Button(new Rect((float) ((Screen.width + 500) / 2), (float) (((Screen.height + 3800) / 10) + 200), (float) 300, (float) 150), "Zombies"))
+			GUI.Label(new Rect(900, 450, 2500, 1000), "Choose Zombies or Dwarfs");
+			GUI.Box(new Rect((Screen.width - 2000) / 2, (Screen.height - 700) / 0.8f, 8000, 5000), "Fridge");
+			if (GUI.Button(new Rect((Screen.width + 500) / 2, (Screen.height + 3800) / 10 + 200, 300, 150), "Zombies"))
 			{
 				// The choice is applied by teleporting the player to a prepared cabin variant;
 				// playerpos1 is not used.
@@ -52,7 +52,7 @@ public class modification : MonoBehaviour
 				this.modificationpoints = this.modificationpoints - 100000;
 			}
 
-			if (GUI.Button(new Rect((float) ((Screen.width - 700) / 2), (float) (((Screen.height + 3800) / 10) + 200), (float) 300, (float) 150), "Dwarfs"))
+			if (GUI.Button(new Rect((Screen.width - 700) / 2, (Screen.height + 3800) / 10 + 200, 300, 150), "Dwarfs"))
 			{
 				this.player.transform.position = this.playerpos3.transform.position;
 				this.opened = this.opened - 100;

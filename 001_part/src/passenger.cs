@@ -20,8 +20,8 @@ public class passenger : MonoBehaviour
 	public int opened;
 	public passenger()
 	{
-		this.native_width = ((float) 1920);
-		this.native_height = ((float) 1080);
+		this.native_width = 1920;
+		this.native_height = 1080;
 	}
 
 	public virtual void Start()
@@ -43,20 +43,20 @@ public class passenger : MonoBehaviour
 	{
 		if (this.opened >= 100)
 		{
-			float x = ((float) Screen.width) / this.native_width;
-			float y = ((float) Screen.height) / this.native_height;
-			GUI.matrix = Matrix4x4.TRS(new Vector3(((float) 0), ((float) 0), ((float) 0)), Quaternion.identity, new Vector3(x, y, ((float) 1)));
-			GUI.Label(new Rect((float) 900, (float) 600, (float) 2500, (float) 1000), "Cola and meal please, no bread. ");
-			GUI.Label(new Rect((float) 900, (float) 620, (float) 2500, (float) 1000), string.Empty);
-			GUI.Box(new Rect((float) ((Screen.width - 2000) / 2), (((float) Screen.height) - 700) / 0.8f, (float) 8000, (float) 5000), "Passenger");
-			if (GUI.Button(new Rect((float) ((Screen.width + 100) / 2), (float) (((Screen.height + 300) / 10) + 200), (float) 100, (float) 40), "close"))
+			float x = Screen.width / this.native_width;
+			float y = Screen.height / this.native_height;
+			GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(x, y, 1));
+			GUI.Label(new Rect(900, 600, 2500, 1000), "Cola and meal please, no bread. ");
+			GUI.Label(new Rect(900, 620, 2500, 1000), string.Empty);
+			GUI.Box(new Rect((Screen.width - 2000) / 2, (Screen.height - 700) / 0.8f, 8000, 5000), "Passenger");
+			if (GUI.Button(new Rect((Screen.width + 100) / 2, (Screen.height + 300) / 10 + 200, 100, 40), "close"))
 			{
 				this.opened = this.opened - 100;
 			}
 		}
 
 		// Requires 10 cola in stock but removes only 5; took1 prevents giving twice.
-		if (this.took1 <= 0 && this.opened >= 100 && this.st.amount2 >= 10 && GUI.Button(new Rect((float) ((Screen.width + 100) / 2), (float) (((Screen.height + 4000) / 10) + 200), (float) 100, (float) 40), "give cola"))
+		if (this.took1 <= 0 && this.opened >= 100 && this.st.amount2 >= 10 && GUI.Button(new Rect((Screen.width + 100) / 2, (Screen.height + 4000) / 10 + 200, 100, 40), "give cola"))
 		{
 			this.st.amount2 = this.st.amount2 - 5;
 			this.took1 = this.took1 + 100;
@@ -67,7 +67,7 @@ public class passenger : MonoBehaviour
 		}
 
 		// Requires 10 meals but consumes only 1.
-		if (this.took2 <= 0 && this.opened >= 100 && this.st.amount3 >= 10 && GUI.Button(new Rect((float) ((Screen.width - 100) / 2), (float) (((Screen.height + 4000) / 10) + 200), (float) 100, (float) 40), "give meal"))
+		if (this.took2 <= 0 && this.opened >= 100 && this.st.amount3 >= 10 && GUI.Button(new Rect((Screen.width - 100) / 2, (Screen.height + 4000) / 10 + 200, 100, 40), "give meal"))
 		{
 			this.st.amount3 = this.st.amount3 - 1;
 			this.took2 = this.took2 + 100;

@@ -32,8 +32,8 @@ public class quest : MonoBehaviour
 	public int took3;
 	public quest()
 	{
-		this.native_width = ((float) 1920);
-		this.native_height = ((float) 1080);
+		this.native_width = 1920;
+		this.native_height = 1080;
 		this.text1 = "Bring it to the man in the first";
 		this.text2 = "Please make up salon. Do you see these pillows ?";
 		this.text3 = "Thank you dear, compartment is so clear now !";
@@ -56,21 +56,21 @@ public class quest : MonoBehaviour
 	{
 		// Scale factors map the 1920x1080 design layout to the real screen; at 1280x720 both are
 		// 0.667.
-		float x = ((float) Screen.width) / this.native_width;
-		float y = ((float) Screen.height) / this.native_height;
-		GUI.matrix = Matrix4x4.TRS(new Vector3(((float) 0), ((float) 0), ((float) 0)), Quaternion.identity, new Vector3(x, y, ((float) 1)));
+		float x = Screen.width / this.native_width;
+		float y = Screen.height / this.native_height;
+		GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(x, y, 1));
 		// First stage shows only before the errand is accepted; Ok sets inprogress1, which hides
 		// this stage on later frames.
 		if (this.ah >= 100 && this.complete1 <= 0 && this.inprogress1 <= 0)
 		{
-			GUI.Box(new Rect((float) ((Screen.width - 2000) / 2), (((float) Screen.height) - 700) / 0.8f, (float) 8000, (float) 5000), "quest");
-			if (GUI.Button(new Rect((float) ((Screen.width + 100) / 2), (float) (((Screen.height + 300) / 10) + 200), (float) 100, (float) 40), "close"))
+			GUI.Box(new Rect((Screen.width - 2000) / 2, (Screen.height - 700) / 0.8f, 8000, 5000), "quest");
+			if (GUI.Button(new Rect((Screen.width + 100) / 2, (Screen.height + 300) / 10 + 200, 100, 40), "close"))
 			{
 				this.ah = this.ah - 100;
 			}
 
-			GUI.Label(new Rect((float) 900, (float) 700, (float) 1000, (float) 1000), this.text1);
-			if (GUI.Button(new Rect((float) ((Screen.width + 100) / 2), (float) (((Screen.height + 500) / 10) + 300), (float) 100, (float) 100), "Ok"))
+			GUI.Label(new Rect(900, 700, 1000, 1000), this.text1);
+			if (GUI.Button(new Rect((Screen.width + 100) / 2, (Screen.height + 500) / 10 + 300, 100, 100), "Ok"))
 			{
 				this.ah = this.ah - 100;
 				this.inprogress1 = this.inprogress1 + 100;
@@ -82,14 +82,14 @@ public class quest : MonoBehaviour
 		// first Ok.
 		if (this.ah >= 100 && this.complete1 >= 100 && this.inprogress1 >= 100)
 		{
-			GUI.Box(new Rect((float) ((Screen.width - 2000) / 2), (((float) Screen.height) - 700) / 0.8f, (float) 8000, (float) 5000), "quest");
-			if (GUI.Button(new Rect((float) ((Screen.width + 100) / 2), (float) (((Screen.height + 300) / 10) + 200), (float) 100, (float) 40), "close"))
+			GUI.Box(new Rect((Screen.width - 2000) / 2, (Screen.height - 700) / 0.8f, 8000, 5000), "quest");
+			if (GUI.Button(new Rect((Screen.width + 100) / 2, (Screen.height + 300) / 10 + 200, 100, 40), "close"))
 			{
 				this.ah = this.ah - 100;
 			}
 
-			GUI.Label(new Rect((float) 900, (float) 700, (float) 1000, (float) 1000), this.text2);
-			if (GUI.Button(new Rect((float) ((Screen.width + 100) / 2), (float) (((Screen.height + 500) / 10) + 300), (float) 100, (float) 100), "Ok"))
+			GUI.Label(new Rect(900, 700, 1000, 1000), this.text2);
+			if (GUI.Button(new Rect((Screen.width + 100) / 2, (Screen.height + 500) / 10 + 300, 100, 100), "Ok"))
 			{
 				this.ah = this.ah - 100;
 				this.inprogress2 = this.inprogress2 + 100;
@@ -103,14 +103,14 @@ public class quest : MonoBehaviour
 		// close lowers ah to hide it until the next entry.
 		if (this.ah >= 0 && this.complete2 >= 100)
 		{
-			GUI.Box(new Rect((float) ((Screen.width - 2000) / 2), (((float) Screen.height) - 700) / 0.8f, (float) 8000, (float) 5000), "quest");
-			if (GUI.Button(new Rect((float) ((Screen.width + 100) / 2), (float) (((Screen.height + 300) / 10) + 200), (float) 100, (float) 40), "close"))
+			GUI.Box(new Rect((Screen.width - 2000) / 2, (Screen.height - 700) / 0.8f, 8000, 5000), "quest");
+			if (GUI.Button(new Rect((Screen.width + 100) / 2, (Screen.height + 300) / 10 + 200, 100, 40), "close"))
 			{
 				this.ah = this.ah - 100;
 			}
 
-			GUI.Label(new Rect((float) 900, (float) 700, (float) 1000, (float) 1000), this.text3);
-			if (GUI.Button(new Rect((float) ((Screen.width + 100) / 2), (float) (((Screen.height + 500) / 10) + 300), (float) 100, (float) 100), "Ok"))
+			GUI.Label(new Rect(900, 700, 1000, 1000), this.text3);
+			if (GUI.Button(new Rect((Screen.width + 100) / 2, (Screen.height + 500) / 10 + 300, 100, 100), "Ok"))
 			{
 				// Subtracting 50 leaves complete2 at exactly 50 when it was 100, which is the only
 				// value the pilot-cabin stage accepts; any other starting value skips that stage.
@@ -122,14 +122,14 @@ public class quest : MonoBehaviour
 		// Equality test, so complete2 must land exactly on 50.
 		if (this.ah >= 100 && this.complete2 == 50)
 		{
-			GUI.Box(new Rect((float) ((Screen.width - 2000) / 2), (((float) Screen.height) - 700) / 0.8f, (float) 8000, (float) 5000), "quest");
-			if (GUI.Button(new Rect((float) ((Screen.width + 100) / 2), (float) (((Screen.height + 300) / 10) + 200), (float) 100, (float) 40), "close"))
+			GUI.Box(new Rect((Screen.width - 2000) / 2, (Screen.height - 700) / 0.8f, 8000, 5000), "quest");
+			if (GUI.Button(new Rect((Screen.width + 100) / 2, (Screen.height + 300) / 10 + 200, 100, 40), "close"))
 			{
 				this.ah = this.ah - 100;
 			}
 
-			GUI.Label(new Rect((float) 900, (float) 700, (float) 1000, (float) 1000), this.text4);
-			if (GUI.Button(new Rect((float) ((Screen.width + 100) / 2), (float) (((Screen.height + 500) / 10) + 300), (float) 100, (float) 100), "Ok"))
+			GUI.Label(new Rect(900, 700, 1000, 1000), this.text4);
+			if (GUI.Button(new Rect((Screen.width + 100) / 2, (Screen.height + 500) / 10 + 300, 100, 100), "Ok"))
 			{
 				this.inprogress3 = this.inprogress3 + 100;
 				this.ah = this.ah - 100;

@@ -20,8 +20,8 @@ public class quest2 : MonoBehaviour
 	public int ok;
 	public quest2()
 	{
-		this.native_width = ((float) 1920);
-		this.native_height = ((float) 1080);
+		this.native_width = 1920;
+		this.native_height = 1080;
 	}
 
 	public virtual void OnTriggerEnter()
@@ -34,22 +34,22 @@ public class quest2 : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		float x = ((float) Screen.width) / this.native_width;
-		float y = ((float) Screen.height) / this.native_height;
-		GUI.matrix = Matrix4x4.TRS(new Vector3(((float) 0), ((float) 0), ((float) 0)), Quaternion.identity, new Vector3(x, y, ((float) 1)));
+		float x = Screen.width / this.native_width;
+		float y = Screen.height / this.native_height;
+		GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(x, y, 1));
 		// Opening briefing shows until complete1 reaches 100, then the clean-up request replaces
 		// it.
 		if (this.quest >= 100 && this.complete1 <= 0)
 		{
-			GUI.Box(new Rect((float) ((Screen.width - 2000) / 2), (((float) Screen.height) - 700) / 0.8f, (float) 8000, (float) 5000), "quest");
-			if (GUI.Button(new Rect((float) ((Screen.width + 100) / 2), (float) (((Screen.height + 300) / 10) + 200), (float) 100, (float) 40), "close"))
+			GUI.Box(new Rect((Screen.width - 2000) / 2, (Screen.height - 700) / 0.8f, 8000, 5000), "quest");
+			if (GUI.Button(new Rect((Screen.width + 100) / 2, (Screen.height + 300) / 10 + 200, 100, 40), "close"))
 			{
 				this.quest = this.quest - 100;
 			}
 
-			GUI.Label(new Rect((float) 900, (float) 700, (float) 1000, (float) 1000), "We got information that there is a terrorist on our plane. You need to find him.hint : he is a zombie");
-			GUI.DrawTexture(new Rect((float) 600, (float) 600, (float) 150, (float) 150), this.atexture, ScaleMode.ScaleToFit, true, ((float) 0));
-			if (GUI.Button(new Rect((float) ((Screen.width + 100) / 2), (float) (((Screen.height + 500) / 10) + 300), (float) 100, (float) 100), "Ok"))
+			GUI.Label(new Rect(900, 700, 1000, 1000), "We got information that there is a terrorist on our plane. You need to find him.hint : he is a zombie");
+			GUI.DrawTexture(new Rect(600, 600, 150, 150), this.atexture, ScaleMode.ScaleToFit, true, 0);
+			if (GUI.Button(new Rect((Screen.width + 100) / 2, (Screen.height + 500) / 10 + 300, 100, 100), "Ok"))
 			{
 				this.quest = this.quest - 100;
 				this.inprogress += 100;
@@ -58,14 +58,14 @@ public class quest2 : MonoBehaviour
 
 		if (this.quest >= 100 && this.complete1 >= 100)
 		{
-			GUI.Box(new Rect((float) ((Screen.width - 2000) / 2), (((float) Screen.height) - 700) / 0.8f, (float) 8000, (float) 5000), "quest");
-			if (GUI.Button(new Rect((float) ((Screen.width + 100) / 2), (float) (((Screen.height + 300) / 10) + 200), (float) 100, (float) 40), "close"))
+			GUI.Box(new Rect((Screen.width - 2000) / 2, (Screen.height - 700) / 0.8f, 8000, 5000), "quest");
+			if (GUI.Button(new Rect((Screen.width + 100) / 2, (Screen.height + 300) / 10 + 200, 100, 40), "close"))
 			{
 				this.quest = this.quest - 100;
 			}
 
-			GUI.Label(new Rect((float) 900, (float) 700, (float) 1000, (float) 1000), "Dear, please, can you clean up in the compartment");
-			if (GUI.Button(new Rect((float) ((Screen.width + 100) / 2), (float) (((Screen.height + 500) / 10) + 300), (float) 100, (float) 100), "Ok"))
+			GUI.Label(new Rect(900, 700, 1000, 1000), "Dear, please, can you clean up in the compartment");
+			if (GUI.Button(new Rect((Screen.width + 100) / 2, (Screen.height + 500) / 10 + 300, 100, 100), "Ok"))
 			{
 				this.quest = this.quest - 100;
 				// Brings the trash objects into the cabin so they can be collected.
@@ -77,9 +77,9 @@ public class quest2 : MonoBehaviour
 		// until the level loads.
 		if (this.complete2 >= 3500)
 		{
-			GUI.Box(new Rect((float) ((Screen.width - 2000) / 2), (((float) Screen.height) - 700) / 0.8f, (float) 8000, (float) 5000), "completed !");
-			GUI.Label(new Rect((float) 900, (float) 700, (float) 1000, (float) 1000), "Compartment is so clear now ! Thank you !");
-			if (GUI.Button(new Rect((float) ((Screen.width + 100) / 2), (float) (((Screen.height + 500) / 10) + 300), (float) 100, (float) 100), "next level"))
+			GUI.Box(new Rect((Screen.width - 2000) / 2, (Screen.height - 700) / 0.8f, 8000, 5000), "completed !");
+			GUI.Label(new Rect(900, 700, 1000, 1000), "Compartment is so clear now ! Thank you !");
+			if (GUI.Button(new Rect((Screen.width + 100) / 2, (Screen.height + 500) / 10 + 300, 100, 100), "next level"))
 			{
 				// Loads by build index, so reordering scenes in the build settings changes which
 				// level follows.

@@ -12,21 +12,21 @@ public class study10 : MonoBehaviour
 	public int opened;
 	public study10()
 	{
-		this.native_width = ((float) 1920);
-		this.native_height = ((float) 1080);
+		this.native_width = 1920;
+		this.native_height = 1080;
 		this.opened = 100;
 	}
 
 	public virtual void OnGUI()
 	{
-		float x = ((float) Screen.width) / this.native_width;
-		float y = ((float) Screen.height) / this.native_height;
-		GUI.matrix = Matrix4x4.TRS(new Vector3(((float) 0), ((float) 0), ((float) 0)), Quaternion.identity, new Vector3(x, y, ((float) 1)));
+		float x = Screen.width / this.native_width;
+		float y = Screen.height / this.native_height;
+		GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(x, y, 1));
 		// No close button, so the labels persist unless another script changes opened.
 		if (this.opened >= 100)
 		{
-			GUI.Label(new Rect((float) 800, (float) 350, (float) 2500, (float) 1000), "You need to check our plane on terrorists.");
-			GUI.Label(new Rect((float) 800, (float) 370, (float) 2500, (float) 1000), "You need to go to the 2nd floor.");
+			GUI.Label(new Rect(800, 350, 2500, 1000), "You need to check our plane on terrorists.");
+			GUI.Label(new Rect(800, 370, 2500, 1000), "You need to go to the 2nd floor.");
 		}
 	}
 

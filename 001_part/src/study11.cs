@@ -12,21 +12,21 @@ public class study11 : MonoBehaviour
 	public int opened;
 	public study11()
 	{
-		this.native_width = ((float) 1920);
-		this.native_height = ((float) 1080);
+		this.native_width = 1920;
+		this.native_height = 1080;
 		this.opened = 100;
 	}
 
 	public virtual void OnGUI()
 	{
-		float x = ((float) Screen.width) / this.native_width;
-		float y = ((float) Screen.height) / this.native_height;
-		GUI.matrix = Matrix4x4.TRS(new Vector3(((float) 0), ((float) 0), ((float) 0)), Quaternion.identity, new Vector3(x, y, ((float) 1)));
+		float x = Screen.width / this.native_width;
+		float y = Screen.height / this.native_height;
+		GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(x, y, 1));
 		// Without a box or close button these labels stay on screen for the whole scene.
 		if (this.opened >= 100)
 		{
-			GUI.Label(new Rect((float) 800, (float) 350, (float) 2500, (float) 1000), "You have survived the catastroph.");
-			GUI.Label(new Rect((float) 800, (float) 370, (float) 2500, (float) 1000), "Go to the airplane.");
+			GUI.Label(new Rect(800, 350, 2500, 1000), "You have survived the catastroph.");
+			GUI.Label(new Rect(800, 370, 2500, 1000), "Go to the airplane.");
 		}
 	}
 

@@ -12,24 +12,24 @@ public class study13 : MonoBehaviour
 	public int opened;
 	public study13()
 	{
-		this.native_width = ((float) 1920);
-		this.native_height = ((float) 1080);
+		this.native_width = 1920;
+		this.native_height = 1080;
 		// Starts visible; closing subtracts 100 so it never returns without outside change.
 		this.opened = 100;
 	}
 
 	public virtual void OnGUI()
 	{
-		float x = ((float) Screen.width) / this.native_width;
-		float y = ((float) Screen.height) / this.native_height;
-		GUI.matrix = Matrix4x4.TRS(new Vector3(((float) 0), ((float) 0), ((float) 0)), Quaternion.identity, new Vector3(x, y, ((float) 1)));
+		float x = Screen.width / this.native_width;
+		float y = Screen.height / this.native_height;
+		GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(x, y, 1));
 		if (this.opened >= 100)
 		{
-			GUI.Label(new Rect((float) 800, (float) 350, (float) 2500, (float) 1000), "Now it is a time to play as a mecanic.");
+			GUI.Label(new Rect(800, 350, 2500, 1000), "Now it is a time to play as a mecanic.");
 			// Colouring is handled by other scripts; this only displays the instructions.
-			GUI.Label(new Rect((float) 800, (float) 370, (float) 2500, (float) 1000), "When your mouse enters the buttons, all buttons are colored green. Find the button which is colored red.");
-			GUI.Box(new Rect((float) ((Screen.width - 2000) / 2), (((float) Screen.height) - 700) / 0.8f, (float) 8000, (float) 5000), "Pilot");
-			if (GUI.Button(new Rect((float) ((Screen.width + 100) / 2), (float) (((Screen.height + 300) / 10) + 200), (float) 100, (float) 40), "close"))
+			GUI.Label(new Rect(800, 370, 2500, 1000), "When your mouse enters the buttons, all buttons are colored green. Find the button which is colored red.");
+			GUI.Box(new Rect((Screen.width - 2000) / 2, (Screen.height - 700) / 0.8f, 8000, 5000), "Pilot");
+			if (GUI.Button(new Rect((Screen.width + 100) / 2, (Screen.height + 300) / 10 + 200, 100, 40), "close"))
 			{
 				this.opened = this.opened - 100;
 			}

@@ -74,33 +74,33 @@ public class zombiechat1 : MonoBehaviour
 	public void OnGUI()
 	{
 		// Example: on a 1600x900 screen, x = y = 0.833.
-		float x = (float)Screen.width / native_width;
-		float y = (float)Screen.height / native_height;
+		float x = Screen.width / native_width;
+		float y = Screen.height / native_height;
 		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(x, y, 1f));
 		// After "Ok", unentered stays at 100, so this first step never shows again.
 		if (entered >= 100 && unentered <= 0)
 		{
 			GUI.Label(new Rect(900f, 650f, 2500f, 1000f), "Hello man... What is your name ?");
 			// With a 1080-high screen the box y is (1080 - 700) / 0.8 = 475.
-			GUI.Box(new Rect((float)((Screen.width - 2000) / 2), ((float)Screen.height - 700f) / 0.8f, 8000f, 5000f), text);
-			// Integer division happens before the cast. At 1920 wide the four buttons sit at x
+			GUI.Box(new Rect((Screen.width - 2000) / 2, (Screen.height - 700f) / 0.8f, 8000f, 5000f), text);
+			// Integer division. At 1920 wide the four buttons sit at x
 			// 710, 860, 1010 and 1160, all at y 708 for a 1080-high screen.
-			if (GUI.Button(new Rect((float)((Screen.width - 500) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "Azeroth"))
+			if (GUI.Button(new Rect((Screen.width - 500) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "Azeroth"))
 			{
 				entered -= 100;
 				dialogue2 += 100;
 			}
-			if (GUI.Button(new Rect((float)((Screen.width - 200) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "Mike"))
+			if (GUI.Button(new Rect((Screen.width - 200) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "Mike"))
 			{
 				dialogue2 += 100;
 				entered -= 100;
 			}
-			if (GUI.Button(new Rect((float)((Screen.width + 100) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "..."))
+			if (GUI.Button(new Rect((Screen.width + 100) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "..."))
 			{
 				dialogue2 += 100;
 				entered -= 100;
 			}
-			if (GUI.Button(new Rect((float)((Screen.width + 400) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "I do not want"))
+			if (GUI.Button(new Rect((Screen.width + 400) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "I do not want"))
 			{
 				dialogue2 += 100;
 				entered -= 100;
@@ -111,23 +111,23 @@ public class zombiechat1 : MonoBehaviour
 		if (dialogue2 >= 100)
 		{
 			GUI.Label(new Rect(900f, 650f, 2500f, 1000f), "Hmm. Ok. Tell me something about you, please.");
-			GUI.Box(new Rect((float)((Screen.width - 2000) / 2), ((float)Screen.height - 700f) / 0.8f, 8000f, 5000f), text);
-			if (GUI.Button(new Rect((float)((Screen.width - 500) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "I am blue"))
+			GUI.Box(new Rect((Screen.width - 2000) / 2, (Screen.height - 700f) / 0.8f, 8000f, 5000f), text);
+			if (GUI.Button(new Rect((Screen.width - 500) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "I am blue"))
 			{
 				dialogue3 += 100;
 				dialogue2 -= 100;
 			}
-			if (GUI.Button(new Rect((float)((Screen.width - 200) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "I am a boy"))
+			if (GUI.Button(new Rect((Screen.width - 200) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "I am a boy"))
 			{
 				dialogue3 += 100;
 				dialogue2 -= 100;
 			}
-			if (GUI.Button(new Rect((float)((Screen.width + 100) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "I am a girl"))
+			if (GUI.Button(new Rect((Screen.width + 100) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "I am a girl"))
 			{
 				dialogue3 += 100;
 				dialogue2 -= 100;
 			}
-			if (GUI.Button(new Rect((float)((Screen.width + 400) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "I am a stewardess"))
+			if (GUI.Button(new Rect((Screen.width + 400) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "I am a stewardess"))
 			{
 				dialogue3 += 100;
 				dialogue2 -= 100;
@@ -136,22 +136,22 @@ public class zombiechat1 : MonoBehaviour
 		if (dialogue3 >= 100)
 		{
 			GUI.Label(new Rect(900f, 650f, 2500f, 1000f), "Would you like to help me ?");
-			if (GUI.Button(new Rect((float)((Screen.width - 500) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "No"))
+			if (GUI.Button(new Rect((Screen.width - 500) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "No"))
 			{
 				dialogue4 += 100;
 				dialogue3 -= 100;
 			}
-			if (GUI.Button(new Rect((float)((Screen.width - 200) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "Yes"))
+			if (GUI.Button(new Rect((Screen.width - 200) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "Yes"))
 			{
 				dialogue4 += 100;
 				dialogue3 -= 100;
 			}
-			if (GUI.Button(new Rect((float)((Screen.width + 100) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "Maybe"))
+			if (GUI.Button(new Rect((Screen.width + 100) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "Maybe"))
 			{
 				dialogue4 += 100;
 				dialogue3 -= 100;
 			}
-			if (GUI.Button(new Rect((float)((Screen.width + 400) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "..."))
+			if (GUI.Button(new Rect((Screen.width + 400) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "..."))
 			{
 				dialogue4 += 100;
 				dialogue3 -= 100;
@@ -161,22 +161,22 @@ public class zombiechat1 : MonoBehaviour
 		{
 			GUI.Label(new Rect(900f, 650f, 2500f, 1000f), "Anyway, you will help or you will die. ");
 			GUI.Label(new Rect(900f, 670f, 2500f, 1000f), "My people are hungry. Can you please give me some food.-20 meals and - 50 colas");
-			if (GUI.Button(new Rect((float)((Screen.width - 500) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "yes"))
+			if (GUI.Button(new Rect((Screen.width - 500) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "yes"))
 			{
 				dialogue5 += 100;
 				dialogue4 -= 100;
 			}
-			if (GUI.Button(new Rect((float)((Screen.width - 200) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "Aff...ok."))
+			if (GUI.Button(new Rect((Screen.width - 200) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "Aff...ok."))
 			{
 				dialogue5 += 100;
 				dialogue4 -= 100;
 			}
-			if (GUI.Button(new Rect((float)((Screen.width + 100) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "Hey ! Catch !"))
+			if (GUI.Button(new Rect((Screen.width + 100) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "Hey ! Catch !"))
 			{
 				dialogue5 += 100;
 				dialogue4 -= 100;
 			}
-			if (GUI.Button(new Rect((float)((Screen.width + 400) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "no.but yes"))
+			if (GUI.Button(new Rect((Screen.width + 400) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "no.but yes"))
 			{
 				dialogue5 += 100;
 				dialogue4 -= 100;
@@ -185,7 +185,7 @@ public class zombiechat1 : MonoBehaviour
 		if (dialogue5 >= 100)
 		{
 			GUI.Label(new Rect(900f, 650f, 2500f, 1000f), "Thank you my dear.");
-			if (GUI.Button(new Rect((float)((Screen.width - 500) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "Ok"))
+			if (GUI.Button(new Rect((Screen.width - 500) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "Ok"))
 			{
 				// Closing resets the step and gives back the 100 taken from able on entry. No
 				// level is loaded here.

@@ -73,33 +73,33 @@ public class zombiechat2 : MonoBehaviour
 	public void OnGUI()
 	{
 		// Example: at 2560x1440 the scale is 1.333 on both axes.
-		float x = (float)Screen.width / native_width;
-		float y = (float)Screen.height / native_height;
+		float x = Screen.width / native_width;
+		float y = Screen.height / native_height;
 		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(x, y, 1f));
 		// The 100 in unentered from the final "Ok" keeps the opening step hidden from then on.
 		if (entered >= 100 && unentered <= 0)
 		{
 			GUI.Label(new Rect(900f, 650f, 2500f, 1000f), "Hi ! I am an Elton Zombos. Are you our new stewardess");
 			// Float math gives (1080 - 700) / 0.8 = 475 on a 1080-high screen.
-			GUI.Box(new Rect((float)((Screen.width - 2000) / 2), ((float)Screen.height - 700f) / 0.8f, 8000f, 5000f), text);
-			// Integer division before the cast: at 1920x1080 the buttons sit at x 710, 860, 1010
+			GUI.Box(new Rect((Screen.width - 2000) / 2, (Screen.height - 700f) / 0.8f, 8000f, 5000f), text);
+			// Integer division: at 1920x1080 the buttons sit at x 710, 860, 1010
 			// and 1160, with y = 4080 / 10 + 300 = 708.
-			if (GUI.Button(new Rect((float)((Screen.width - 500) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "no, just a stripteaser"))
+			if (GUI.Button(new Rect((Screen.width - 500) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "no, just a stripteaser"))
 			{
 				entered -= 100;
 				dialogue2 += 100;
 			}
-			if (GUI.Button(new Rect((float)((Screen.width - 200) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "stewardess"))
+			if (GUI.Button(new Rect((Screen.width - 200) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "stewardess"))
 			{
 				dialogue2 += 100;
 				entered -= 100;
 			}
-			if (GUI.Button(new Rect((float)((Screen.width + 100) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "mecanic"))
+			if (GUI.Button(new Rect((Screen.width + 100) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "mecanic"))
 			{
 				dialogue2 += 100;
 				entered -= 100;
 			}
-			if (GUI.Button(new Rect((float)((Screen.width + 400) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "robot"))
+			if (GUI.Button(new Rect((Screen.width + 400) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "robot"))
 			{
 				dialogue2 += 100;
 				entered -= 100;
@@ -110,23 +110,23 @@ public class zombiechat2 : MonoBehaviour
 		if (dialogue2 >= 100)
 		{
 			GUI.Label(new Rect(900f, 650f, 2500f, 1000f), "Great ! We needed you so much !");
-			GUI.Box(new Rect((float)((Screen.width - 2000) / 2), ((float)Screen.height - 700f) / 0.8f, 8000f, 5000f), text);
-			if (GUI.Button(new Rect((float)((Screen.width - 500) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "Where am I ?"))
+			GUI.Box(new Rect((Screen.width - 2000) / 2, (Screen.height - 700f) / 0.8f, 8000f, 5000f), text);
+			if (GUI.Button(new Rect((Screen.width - 500) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "Where am I ?"))
 			{
 				dialogue3 += 100;
 				dialogue2 -= 100;
 			}
-			if (GUI.Button(new Rect((float)((Screen.width - 200) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "Nice place"))
+			if (GUI.Button(new Rect((Screen.width - 200) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "Nice place"))
 			{
 				dialogue3 += 100;
 				dialogue2 -= 100;
 			}
-			if (GUI.Button(new Rect((float)((Screen.width + 100) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "..."))
+			if (GUI.Button(new Rect((Screen.width + 100) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "..."))
 			{
 				dialogue3 += 100;
 				dialogue2 -= 100;
 			}
-			if (GUI.Button(new Rect((float)((Screen.width + 400) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "I like you plane"))
+			if (GUI.Button(new Rect((Screen.width + 400) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "I like you plane"))
 			{
 				dialogue3 += 100;
 				dialogue2 -= 100;
@@ -135,22 +135,22 @@ public class zombiechat2 : MonoBehaviour
 		if (dialogue3 >= 100)
 		{
 			GUI.Label(new Rect(900f, 650f, 2500f, 1000f), "You are in a Zombie Confederation plane. Much better then the other.");
-			if (GUI.Button(new Rect((float)((Screen.width - 500) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "Do you like dwarfs ?"))
+			if (GUI.Button(new Rect((Screen.width - 500) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "Do you like dwarfs ?"))
 			{
 				dialogue4 += 100;
 				dialogue3 -= 100;
 			}
-			if (GUI.Button(new Rect((float)((Screen.width - 200) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "Dwarfs"))
+			if (GUI.Button(new Rect((Screen.width - 200) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "Dwarfs"))
 			{
 				dialogue4 += 100;
 				dialogue3 -= 100;
 			}
-			if (GUI.Button(new Rect((float)((Screen.width + 100) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "Others ?"))
+			if (GUI.Button(new Rect((Screen.width + 100) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "Others ?"))
 			{
 				dialogue4 += 100;
 				dialogue3 -= 100;
 			}
-			if (GUI.Button(new Rect((float)((Screen.width + 400) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "..."))
+			if (GUI.Button(new Rect((Screen.width + 400) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "..."))
 			{
 				dialogue4 += 100;
 				dialogue3 -= 100;
@@ -160,22 +160,22 @@ public class zombiechat2 : MonoBehaviour
 		{
 			GUI.Label(new Rect(900f, 650f, 2500f, 1000f), "Oph ! We hate dwarfs and people ! We are the best ! ");
 			GUI.Label(new Rect(900f, 670f, 2500f, 1000f), "Also, we are going to start a war. Are you with us ?");
-			if (GUI.Button(new Rect((float)((Screen.width - 500) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "yes"))
+			if (GUI.Button(new Rect((Screen.width - 500) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "yes"))
 			{
 				dialogue5 += 100;
 				dialogue4 -= 100;
 			}
-			if (GUI.Button(new Rect((float)((Screen.width - 200) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "Aff...ok."))
+			if (GUI.Button(new Rect((Screen.width - 200) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "Aff...ok."))
 			{
 				dialogue5 += 100;
 				dialogue4 -= 100;
 			}
-			if (GUI.Button(new Rect((float)((Screen.width + 100) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "Hey !"))
+			if (GUI.Button(new Rect((Screen.width + 100) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "Hey !"))
 			{
 				dialogue5 += 100;
 				dialogue4 -= 100;
 			}
-			if (GUI.Button(new Rect((float)((Screen.width + 400) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "no.but yes"))
+			if (GUI.Button(new Rect((Screen.width + 400) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "no.but yes"))
 			{
 				dialogue5 += 100;
 				dialogue4 -= 100;
@@ -184,7 +184,7 @@ public class zombiechat2 : MonoBehaviour
 		if (dialogue5 >= 100)
 		{
 			GUI.Label(new Rect(900f, 650f, 2500f, 1000f), "Thank you.");
-			if (GUI.Button(new Rect((float)((Screen.width - 500) / 2), (float)((Screen.height + 3000) / 10 + 300), 150f, 40f), "Ok"))
+			if (GUI.Button(new Rect((Screen.width - 500) / 2, (Screen.height + 3000) / 10 + 300, 150f, 40f), "Ok"))
 			{
 				// Ends the conversation and returns the 100 taken from able on entry.
 				dialogue5 -= 100;

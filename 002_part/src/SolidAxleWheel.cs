@@ -72,35 +72,25 @@ public class SolidAxleWheel : MonoBehaviour
 			cols[i].mass = (bounds.size.y * bounds.size.x * 20);
 			cols[i].suspensionDistance = 0;
 			JointSpring js;
-			float spr;
-			spr = 0;
 			// JointSpring is a struct, so it is copied, changed and assigned back. The friction
 			// curves below work the same way.
 			js = cols[i].suspensionSpring;
-			js.spring = spr;
+			js.spring = 0;
 			cols[i].suspensionSpring = js;
-			float damp;
-			damp = 0;
 			js = cols[i].suspensionSpring;
-			js.damper = damp;
+			js.damper = 0;
 			cols[i].suspensionSpring = js;
-			float tpos;
-			tpos = 0;
 			js = cols[i].suspensionSpring;
-			js.targetPosition = tpos;
+			js.targetPosition = 0;
 			cols[i].suspensionSpring = js;
 	
-			float fwd;
 			WheelFrictionCurve wfc;
-			fwd = 0.02f;
 			wfc = cols[i].forwardFriction;
-			wfc.stiffness = fwd;
+			wfc.stiffness = 0.02f;
 			cols[i].forwardFriction = wfc;
 			
-			float sid;
-			sid = 0.03f;
 			wfc = cols[i].sidewaysFriction;
-			wfc.stiffness = sid;
+			wfc.stiffness = 0.03f;
 			cols[i].sidewaysFriction = wfc;
 			
 		}
