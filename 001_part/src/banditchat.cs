@@ -59,7 +59,7 @@ public class banditchat : MonoBehaviour
 		// On a 1280x720 screen both ratios are 0.667, so a label at x 900 lands near x 600.
 		float ratioX = Screen.width / native_width;
 		float ratioY = Screen.height / native_height;
-		GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(ratioX, ratioY, 1));
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(ratioX, ratioY, 1));
 				
 		// Once the final reply sets unentered, this first stage never shows again, even on a later
 		// entry.

@@ -56,7 +56,7 @@ public class banditchat2 : MonoBehaviour
 		// 1.333.
 		float ratioX = Screen.width / native_width;
 		float ratioY = Screen.height / native_height;
-		GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(ratioX, ratioY, 1));
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(ratioX, ratioY, 1));
 				
 		// The final reply sets unentered, which keeps this stage from reopening on a later entry.
 		if(entered >= 100 && unentered <= 0 )

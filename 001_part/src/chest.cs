@@ -44,7 +44,7 @@ public class chest : MonoBehaviour
 	{
 		float x = Screen.width / this.native_width;
 		float y = Screen.height / this.native_height;
-		GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(x, y, 1));
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(x, y, 1));
 		if (this.pressed >= 100)
 		{
 			GUI.Box(new Rect((Screen.width - 800) / 2, (Screen.height - 700) / 0.8f, 800, 500), "Chest");

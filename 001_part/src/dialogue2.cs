@@ -42,7 +42,7 @@ public class dialogue2 : MonoBehaviour{
 		float b = (Screen.height/native_height);
 		// Scales the layout from 1920x1080 to the actual screen, so a 3840x2160 screen gives a=2
 		// and b=2 and every Rect below doubles.
-		GUI.matrix = Matrix4x4.TRS(new Vector3(0,0,0),Quaternion.identity,new Vector3(a,b,1));
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero,Quaternion.identity,new Vector3(a,b,1));
 		// Each screen is gated by its own counter: a click adds 100 to the next screen's counter
 		// and takes 100 from its own, so only one screen is shown at a time.
 		if (entered >=100&&unentered<=0){

@@ -22,7 +22,7 @@ public class doorcount : MonoBehaviour {
 		float scl_y = Screen.height/native_height; 
 		// Scales all later GUI rects from a 1920x1080 layout to the current screen, e.g. 0.5 on
 		// both axes at 960x540.
-		GUI.matrix = Matrix4x4.TRS (new Vector3(0, 0, 0), Quaternion.identity, new Vector3(scl_x, scl_y, 1));
+		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, new Vector3(scl_x, scl_y, 1));
 		if (completed >= 60) 
 		{
 			GUI.Box(new Rect((Screen.width - 2000) /2, (Screen.height - 700) /0.8f ,8000,5000), "quest");

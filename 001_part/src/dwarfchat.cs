@@ -54,7 +54,7 @@
     float ry = Screen.height / native_height;
 
     // Scaling applies to everything drawn after this line in the same OnGUI call.
-    GUI.matrix = Matrix4x4.TRS (new Vector3(0,0, 0), Quaternion.identity, new Vector3 (rx, ry, 1)); 
+    GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, new Vector3 (rx, ry, 1)); 
        
        if(entered >= 100 && unentered <=0){
        

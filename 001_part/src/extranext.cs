@@ -16,7 +16,7 @@ public class extranext : MonoBehaviour {
 	{
 		float scl_x = Screen.width/native_width; 
 		float scl_y = Screen.height/native_height; 
-		GUI.matrix = Matrix4x4.TRS (new Vector3(0, 0, 0), Quaternion.identity, new Vector3(scl_x, scl_y, 1));
+		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, new Vector3(scl_x, scl_y, 1));
 		// The rect mixes Screen.width with the 1920-based GUI.matrix, so the button drifts when
 		// the resolution changes.
 		if(GUI.Button(new Rect((Screen.width + 1000) /2,(Screen.height + 300) /10 +300, 100, 100 ),"next" ))

@@ -28,7 +28,7 @@ public class finished : MonoBehaviour
 	{
 		float x = Screen.width / this.native_width;
 		float y = Screen.height / this.native_height;
-		GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(x, y, 1));
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(x, y, 1));
 		// Threshold 300 needs three 100-step contributions from passenger scripts.
 		if (this.finish >= 300)
 		{

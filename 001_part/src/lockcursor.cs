@@ -25,7 +25,7 @@ public class lockcursor : MonoBehaviour {
 			if(GUI.Button(new Rect(10,70,200,30),"disable [lockcursor] UI")) able -= 100;				
 			float scl_x = Screen.width/native_width; 
 			float scl_y = Screen.height/native_height; 
-			GUI.matrix = Matrix4x4.TRS (new Vector3(0, 0, 0), Quaternion.identity, new Vector3(scl_x, scl_y, 1));
+			GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, new Vector3(scl_x, scl_y, 1));
 
 			// All ten buttons do the same thing and differ only in position.
 			if(GUI.Button(new Rect(770,550,100,30),"Lock Cursor")) Screen.lockCursor = true;

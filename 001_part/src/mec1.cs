@@ -54,7 +54,7 @@ public class mec1 : MonoBehaviour {
 	void OnGUI () {
 		float scl_x = Screen.width/native_width; 
 		float scl_y = Screen.height/native_height; 
-		GUI.matrix = Matrix4x4.TRS (new Vector3(0, 0, 0), Quaternion.identity, new Vector3(scl_x, scl_y, 1));
+		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, new Vector3(scl_x, scl_y, 1));
 		// unentered is never changed here, so the choice depends on entered alone.
 		if (entered >= 100 && unentered <= 0) 
 		{

@@ -24,7 +24,7 @@ public class nextgui : MonoBehaviour {
 	{
 		float scl_x = Screen.width/native_width; 
 		float scl_y = Screen.height/native_height; 
-		GUI.matrix = Matrix4x4.TRS (new Vector3(0, 0, 0), Quaternion.identity, new Vector3(scl_x, scl_y, 1));
+		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, new Vector3(scl_x, scl_y, 1));
 		// The box rect uses raw Screen sizes inside the 1920-based matrix.
 		if (pressed >= 100) 
 		{

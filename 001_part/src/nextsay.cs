@@ -35,7 +35,7 @@ public class nextsay : MonoBehaviour {
         {
         float scl_x = Screen.width / native_width;
         float scl_y = Screen.height / native_height;
-            GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(scl_x, scl_y, 1));
+            GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(scl_x, scl_y, 1));
             GUI.Box(new Rect((Screen.width - 2000) / 2, (Screen.height - 700) / 0.8f, 8000, 5000), "quest");
             GUI.Label(new Rect(900, 700, 1000, 1000), "Ok, you are ready...");
             if (GUI.Button(new Rect((Screen.width + 100) / 2, (Screen.height + 500) / 10 + 300, 100, 100), "Ok"))

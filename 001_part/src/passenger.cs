@@ -45,7 +45,7 @@ public class passenger : MonoBehaviour
 		{
 			float x = Screen.width / this.native_width;
 			float y = Screen.height / this.native_height;
-			GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(x, y, 1));
+			GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(x, y, 1));
 			GUI.Label(new Rect(900, 600, 2500, 1000), "Cola and meal please, no bread. ");
 			GUI.Label(new Rect(900, 620, 2500, 1000), string.Empty);
 			GUI.Box(new Rect((Screen.width - 2000) / 2, (Screen.height - 700) / 0.8f, 8000, 5000), "Passenger");

@@ -58,7 +58,7 @@ public class quest : MonoBehaviour
 		// 0.667.
 		float x = Screen.width / this.native_width;
 		float y = Screen.height / this.native_height;
-		GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(x, y, 1));
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(x, y, 1));
 		// First stage shows only before the errand is accepted; Ok sets inprogress1, which hides
 		// this stage on later frames.
 		if (this.ah >= 100 && this.complete1 <= 0 && this.inprogress1 <= 0)

@@ -24,7 +24,7 @@ public class study1 : MonoBehaviour
 		{
 			float x = Screen.width / this.native_width;
 			float y = Screen.height / this.native_height;
-			GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(x, y, 1));
+			GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(x, y, 1));
 			GUI.Label(new Rect(900, 700, 2500, 1000), "Ok, now it is a time to feed passengers. You can open your inventory with a button situated");
 			GUI.Label(new Rect(900, 720, 2500, 1000), "in left. Now, please go to the fridge to replenish your stock.");
 			GUI.Box(new Rect((Screen.width - 2000) / 2, (Screen.height - 700) / 0.8f, 8000, 5000), "Pilot");

@@ -21,7 +21,7 @@ public class study12 : MonoBehaviour
 	{
 		float x = Screen.width / this.native_width;
 		float y = Screen.height / this.native_height;
-		GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(x, y, 1));
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(x, y, 1));
 		// opened begins at 100 and is never changed here.
 		if (this.opened >= 100)
 		{

@@ -22,7 +22,7 @@ public class study13 : MonoBehaviour
 	{
 		float x = Screen.width / this.native_width;
 		float y = Screen.height / this.native_height;
-		GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(x, y, 1));
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(x, y, 1));
 		if (this.opened >= 100)
 		{
 			GUI.Label(new Rect(800, 350, 2500, 1000), "Now it is a time to play as a mecanic.");

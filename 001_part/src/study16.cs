@@ -24,7 +24,7 @@ public class study16 : MonoBehaviour
         // axes.
         var num = Screen.width / native_width;
         var num2 = Screen.height / native_height;
-        GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(num, num2, 1f));
+        GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(num, num2, 1f));
         if (opened >= 100)
         {
             GUI.Label(new Rect(800f, 700f, 2500f, 1000f), "Hey ! You survived the catastrophe !");

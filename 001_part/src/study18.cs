@@ -24,7 +24,7 @@ public class study18 : MonoBehaviour
         var num2 = Screen.height / native_height;
         // The matrix is set on every pass, even after close, so later OnGUI drawing in the same
         // pass uses this scaling.
-        GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(num, num2, 1f));
+        GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(num, num2, 1f));
         if (opened >= 100)
         {
             GUI.Label(new Rect(900f, 600f, 2500f, 1000f), "Airplane is sinking.");

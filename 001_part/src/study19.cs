@@ -22,7 +22,7 @@ public class study19 : MonoBehaviour
     {
         var num = Screen.width / native_width;
         var num2 = Screen.height / native_height;
-        GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(num, num2, 1f));
+        GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(num, num2, 1f));
         if (opened >= 100)
         {
             GUI.Label(new Rect(900f, 600f, 2500f, 1000f), "It looks like doctors do not like cleaning.");

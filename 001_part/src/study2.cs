@@ -35,7 +35,7 @@ public class study2 : MonoBehaviour
             // until then.
             var num = Screen.width / native_width;
             var num2 = Screen.height / native_height;
-            GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(num, num2, 1f));
+            GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(num, num2, 1f));
             GUI.Label(new Rect(900f, 700f, 2500f, 1000f), "Now go to the fridge and replenish your stock. ");
             GUI.Label(new Rect(900f, 720f, 2500f, 1000f), string.Empty);
             GUI.Box(new Rect((Screen.width - 2000) / 2, (Screen.height - 700) / 0.8f, 8000f, 5000f), "Pilot");

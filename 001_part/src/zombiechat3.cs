@@ -69,7 +69,7 @@ public class zombiechat3 : MonoBehaviour
         float ry = Screen.height / native_height; // calculate vert scale
         // Must be set before any GUI call below, so that labels and buttons are drawn in native
         // 1920x1080 units.
-        GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(rx, ry, 1));
+        GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(rx, ry, 1));
 
         if (entered >= 100 && unentered <= 0)
         {

@@ -70,7 +70,7 @@ public class zombiechat4 : MonoBehaviour
         float rx = Screen.width / native_width; // calculate hor scale
         float ry = Screen.height / native_height; // calculate vert scale
         // Set before the GUI calls, so all fixed rects are drawn in native 1920x1080 units.
-        GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(rx, ry, 1));
+        GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(rx, ry, 1));
 
         if (entered >= 100 && unentered <= 0)
         {

@@ -29,7 +29,7 @@ public class Skidmarks : MonoBehaviour
 	public virtual void Start ()
 	{
 		// Reset the transform before doing anything, or else the marks will be offset by the position of the car !
-		transform.position = new Vector3 (0,0,0);
+		transform.position = Vector3.zero;
 		
 		// Fill the skidmarks array with blank values
 		skidmarks = new markSection[maxMarks];

@@ -58,7 +58,7 @@ public class moveairplane : MonoBehaviour{
 			rigidbody.useGravity = false;
 			
 			transform.position = new Vector3 (0, 1.67f ,0);
-			transform.eulerAngles = new Vector3 (0, 0, 0);
+			transform.eulerAngles = Vector3.zero;
 		}
 		
 		// The crash push is applied only once, and the state moves straight to 2 so it is not
