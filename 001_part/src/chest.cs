@@ -42,9 +42,9 @@ public class chest : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		float x = Screen.width / this.native_width;
-		float y = Screen.height / this.native_height;
-		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(x, y, 1));
+		float scl_x = Screen.width / this.native_width;
+		float scl_y = Screen.height / this.native_height;
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(scl_x, scl_y, 1));
 		if (this.pressed >= 100)
 		{
 			GUI.Box(new Rect((Screen.width - 800) / 2, (Screen.height - 700) / 0.8f, 800, 500), "Chest");

@@ -38,11 +38,11 @@ public class dialogue2 : MonoBehaviour{
 		dial.enabled=true;
 	}
 	public virtual void OnGUI(){
-		float a  = (Screen.width/native_width);
-		float b = (Screen.height/native_height);
-		// Scales the layout from 1920x1080 to the actual screen, so a 3840x2160 screen gives a=2
-		// and b=2 and every Rect below doubles.
-		GUI.matrix = Matrix4x4.TRS(Vector3.zero,Quaternion.identity,new Vector3(a,b,1));
+		float scl_x = Screen.width/native_width;
+		float scl_y = Screen.height/native_height;
+		// Scales the layout from 1920x1080 to the actual screen, so a 3840x2160 screen gives
+		// scl_x=2 and scl_y=2 and every Rect below doubles.
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero,Quaternion.identity,new Vector3(scl_x,scl_y,1));
 		// Each screen is gated by its own counter: a click adds 100 to the next screen's counter
 		// and takes 100 from its own, so only one screen is shown at a time.
 		if (entered >=100&&unentered<=0){

@@ -76,10 +76,11 @@ public class dwarfchat2 : MonoBehaviour
 
 	public void OnGUI()
 	{
-		// Example: a 1280x720 screen gives x = y = 0.667, so the 900,650 label lands near 600,433.
-		float x = Screen.width / native_width;
-		float y = Screen.height / native_height;
-		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(x, y, 1f));
+		// Example: a 1280x720 screen gives scl_x = scl_y = 0.667, so the 900,650 label lands near
+		// 600,433.
+		float scl_x = Screen.width / native_width;
+		float scl_y = Screen.height / native_height;
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(scl_x, scl_y, 1f));
 		// unentered is set by the final "Ok" and never cleared here, so a finished conversation
 		// does not restart on a later entry.
 		if (entered >= 100 && unentered <= 0)

@@ -26,9 +26,9 @@ public class finished : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		float x = Screen.width / this.native_width;
-		float y = Screen.height / this.native_height;
-		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(x, y, 1));
+		float scl_x = Screen.width / this.native_width;
+		float scl_y = Screen.height / this.native_height;
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(scl_x, scl_y, 1));
 		// Threshold 300 needs three 100-step contributions from passenger scripts.
 		if (this.finish >= 300)
 		{

@@ -47,9 +47,9 @@ public class fridge : MonoBehaviour
 	{
 		if (this.pressed >= 100)
 		{
-			float x = Screen.width / this.native_width;
-			float y = Screen.height / this.native_height;
-			GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(x, y, 1));
+			float scl_x = Screen.width / this.native_width;
+			float scl_y = Screen.height / this.native_height;
+			GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(scl_x, scl_y, 1));
 			GUI.Label(new Rect(900, 450, 2500, 1000), "Please bring this food to the 3 passengers in the 1st series in business class. ");
 			GUI.Box(new Rect((Screen.width - 2000) / 2, (Screen.height - 700) / 0.8f, 8000, 5000), "Fridge");
 			if (GUI.Button(new Rect((Screen.width + 100) / 2, (Screen.height + 3800) / 10 + 200, 300, 150), "take"))

@@ -27,9 +27,9 @@ public class modification : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		float x = Screen.width / this.native_width;
-		float y = Screen.height / this.native_height;
-		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(x, y, 1));
+		float scl_x = Screen.width / this.native_width;
+		float scl_y = Screen.height / this.native_height;
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(scl_x, scl_y, 1));
 		// Short-circuit keeps the button hidden and unclicked while the menu is open or points are
 		// short.
 		if (this.opened <= 0 && this.modificationpoints >= 1000 && GUI.Button(new Rect((Screen.width + 1400) / 2, (Screen.height + 50) / 10 + 300, 150, 40), "Mod. Menu"))

@@ -43,9 +43,9 @@ public class passenger : MonoBehaviour
 	{
 		if (this.opened >= 100)
 		{
-			float x = Screen.width / this.native_width;
-			float y = Screen.height / this.native_height;
-			GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(x, y, 1));
+			float scl_x = Screen.width / this.native_width;
+			float scl_y = Screen.height / this.native_height;
+			GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(scl_x, scl_y, 1));
 			GUI.Label(new Rect(900, 600, 2500, 1000), "Cola and meal please, no bread. ");
 			GUI.Label(new Rect(900, 620, 2500, 1000), string.Empty);
 			GUI.Box(new Rect((Screen.width - 2000) / 2, (Screen.height - 700) / 0.8f, 8000, 5000), "Passenger");

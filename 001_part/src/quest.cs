@@ -56,9 +56,9 @@ public class quest : MonoBehaviour
 	{
 		// Scale factors map the 1920x1080 design layout to the real screen; at 1280x720 both are
 		// 0.667.
-		float x = Screen.width / this.native_width;
-		float y = Screen.height / this.native_height;
-		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(x, y, 1));
+		float scl_x = Screen.width / this.native_width;
+		float scl_y = Screen.height / this.native_height;
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(scl_x, scl_y, 1));
 		// First stage shows only before the errand is accepted; Ok sets inprogress1, which hides
 		// this stage on later frames.
 		if (this.ah >= 100 && this.complete1 <= 0 && this.inprogress1 <= 0)

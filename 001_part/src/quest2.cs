@@ -34,9 +34,9 @@ public class quest2 : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		float x = Screen.width / this.native_width;
-		float y = Screen.height / this.native_height;
-		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(x, y, 1));
+		float scl_x = Screen.width / this.native_width;
+		float scl_y = Screen.height / this.native_height;
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(scl_x, scl_y, 1));
 		// Opening briefing shows until complete1 reaches 100, then the clean-up request replaces
 		// it.
 		if (this.quest >= 100 && this.complete1 <= 0)

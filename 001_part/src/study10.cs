@@ -19,9 +19,9 @@ public class study10 : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		float x = Screen.width / this.native_width;
-		float y = Screen.height / this.native_height;
-		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(x, y, 1));
+		float scl_x = Screen.width / this.native_width;
+		float scl_y = Screen.height / this.native_height;
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(scl_x, scl_y, 1));
 		// No close button, so the labels persist unless another script changes opened.
 		if (this.opened >= 100)
 		{

@@ -22,9 +22,9 @@ public class study16 : MonoBehaviour
     {
         // Scale factors map the 1920x1080 layout to the screen, e.g. 1280x720 gives 0.667 on both
         // axes.
-        var num = Screen.width / native_width;
-        var num2 = Screen.height / native_height;
-        GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(num, num2, 1f));
+        float scl_x = Screen.width / native_width;
+        float scl_y = Screen.height / native_height;
+        GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(scl_x, scl_y, 1f));
         if (opened >= 100)
         {
             GUI.Label(new Rect(800f, 700f, 2500f, 1000f), "Hey ! You survived the catastrophe !");

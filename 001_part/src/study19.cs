@@ -20,9 +20,9 @@ public class study19 : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        var num = Screen.width / native_width;
-        var num2 = Screen.height / native_height;
-        GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(num, num2, 1f));
+        float scl_x = Screen.width / native_width;
+        float scl_y = Screen.height / native_height;
+        GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(scl_x, scl_y, 1f));
         if (opened >= 100)
         {
             GUI.Label(new Rect(900f, 600f, 2500f, 1000f), "It looks like doctors do not like cleaning.");

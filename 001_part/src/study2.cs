@@ -33,9 +33,9 @@ public class study2 : MonoBehaviour
         {
             // The matrix is set only while the panel shows, so other OnGUI drawing is unscaled
             // until then.
-            var num = Screen.width / native_width;
-            var num2 = Screen.height / native_height;
-            GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(num, num2, 1f));
+            float scl_x = Screen.width / native_width;
+            float scl_y = Screen.height / native_height;
+            GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(scl_x, scl_y, 1f));
             GUI.Label(new Rect(900f, 700f, 2500f, 1000f), "Now go to the fridge and replenish your stock. ");
             GUI.Label(new Rect(900f, 720f, 2500f, 1000f), string.Empty);
             GUI.Box(new Rect((Screen.width - 2000) / 2, (Screen.height - 700) / 0.8f, 8000f, 5000f), "Pilot");

@@ -20,10 +20,10 @@ public class study20 : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        var num = Screen.width / native_width;
-        var num2 = Screen.height / native_height;
+        float scl_x = Screen.width / native_width;
+        float scl_y = Screen.height / native_height;
         // Scaling is applied before the check, so it stays in effect after the panel closes.
-        GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(num, num2, 1f));
+        GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(scl_x, scl_y, 1f));
         if (opened >= 100)
         {
             GUI.Label(new Rect(900f, 600f, 2500f, 1000f), "Only for you, there is no gravity in this level.");

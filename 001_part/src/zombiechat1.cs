@@ -73,10 +73,10 @@ public class zombiechat1 : MonoBehaviour
 
 	public void OnGUI()
 	{
-		// Example: on a 1600x900 screen, x = y = 0.833.
-		float x = Screen.width / native_width;
-		float y = Screen.height / native_height;
-		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(x, y, 1f));
+		// Example: on a 1600x900 screen, scl_x = scl_y = 0.833.
+		float scl_x = Screen.width / native_width;
+		float scl_y = Screen.height / native_height;
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(scl_x, scl_y, 1f));
 		// After "Ok", unentered stays at 100, so this first step never shows again.
 		if (entered >= 100 && unentered <= 0)
 		{

@@ -73,9 +73,9 @@ public class zombiechat2 : MonoBehaviour
 	public void OnGUI()
 	{
 		// Example: at 2560x1440 the scale is 1.333 on both axes.
-		float x = Screen.width / native_width;
-		float y = Screen.height / native_height;
-		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(x, y, 1f));
+		float scl_x = Screen.width / native_width;
+		float scl_y = Screen.height / native_height;
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(scl_x, scl_y, 1f));
 		// The 100 in unentered from the final "Ok" keeps the opening step hidden from then on.
 		if (entered >= 100 && unentered <= 0)
 		{
