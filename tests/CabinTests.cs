@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The cabin part's jobs, run as the host joins its scripts: objects, Inspector fields, frames,
+// The cabin part, run as the host joins its scripts: objects, Inspector fields, frames,
 // trigger entries and clicks.
 public class CabinTests : Scene
 {

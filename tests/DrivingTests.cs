@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The cars (jobs 19 to 24): VehicleController and its wheels, the AI driver, the anti-roll bar,
+// The cars: VehicleController and its wheels, the AI driver, the anti-roll bar,
 // skid marks, suspension and mirrors, in a scene with a GameController and an EnvironmentController.
 public class DrivingTests : Scene
 {

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// The plane (job 18): moveairplane with its ground trigger, sensors and the controls text.
+// The plane: moveairplane with its ground trigger, sensors and the controls text.
 public class FlyingTests : Scene
 {
     // The plane's scripts keep their state in static fields: each test starts them afresh.
