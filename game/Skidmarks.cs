@@ -35,7 +35,7 @@ public class Skidmarks : MonoBehaviour
 		skidmarks = new markSection[maxMarks];
 		
 		{
-			for(int i = 0, i_max = maxMarks; i < i_max; ++i)
+			for(int i = 0; i < maxMarks; ++i)
 			{
 				skidmarks[i] = new markSection();
 			}
@@ -175,7 +175,7 @@ public class Skidmarks : MonoBehaviour
 		
 		// Count how many marks are connected
 		{
-			for(int i = 0, i_max = numMarks; i < i_max; ++i)
+			for(int i = 0; i < numMarks; ++i)
 			{
 				// Skips points that start a strip, and points whose predecessor's slot has already
 				// been reused. With numMarks 300 and maxMarks 256, lastIndex must exceed 44.
@@ -201,8 +201,7 @@ public class Skidmarks : MonoBehaviour
 
 		// For each mark, build two triangles, each with 3 edges.
 		{
-			int i = 0, i_max = numMarks;
-			for( ; i < i_max; ++i)
+			for(int i = 0; i < numMarks; ++i)
 			{
 				if ((i<maxMarks)&&(skidmarks[i].lastIndex!=-1)&&(skidmarks[i].lastIndex > numMarks-maxMarks))
 				{
